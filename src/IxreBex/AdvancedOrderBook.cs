@@ -1,0 +1,207 @@
+#region Using declarations
+using System;
+using System.Linq;
+using System.Windows;
+using System.Xml.Serialization;
+using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
+using TradeLib;
+#endregion
+
+namespace IxreBex
+{
+    /// <summary>
+    /// Advanced order book with volume charting
+    /// </summary>
+    public partial class AdvancedOrderBook : OrderBookBase
+    {
+        #region Variables
+
+        /// <summary>
+        /// The current parent indicator instance.
+        /// </summary>
+        private IxreBex _chartIndicator;
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Called when a new market depth event was sent.
+        /// The market depth event will be passed to AdvancedOrderBook.
+        /// </summary>
+        public override MarketDepthResult OnMarketDepth(object obj)
+        {
+            // Starts as failure with price -1; only an order book event within depth can set
+            // Result to true, and Price is never changed here.
+            var result = new MarketDepthResult {Result = false, Price = -1};
+
+            // Quote and execution events are accepted but leave the book unchanged and return
+            // failure.
+            if (obj is QuoteExecutionEventArgs)
+            {
+            }
+            else if (obj is OrderBookEventArgs)
+            {
+                var e = (OrderBookEventArgs) obj;
+
+                // Positions outside 0 to MaxMarketDepth - 1 are not applied and go to the else
+                // branch.
+                if (e.Position >= 0 && e.Position < MaxMarketDepth)
+                {
+                    /* 
+                     * Inverse compatibility assurance.
+                     */
+                    if (!MultipleMarketMaker)
+                    {
+                        // The very first event of a side is applied as sent, since there are no
+                        // rows yet to match the price against.
+                        if (!FirstEvent[(int) e.Side])
+                        {
+                            if (Rows[(int) e.Side].Any(item => item.Price == e.Price))
+                            {
+                                // A price already in the book turns the event into an update of
+                                // that row, whatever its operation and position.
+                                e.Position = Rows[(int) e.Side].IndexOf(Rows[(int) e.Side].Find(item => item.Price == e.Price));
+                                e.Operation = OrderBookOperation.Update;
+                            }
+                            else
+                            {
+                                if (e.Side == TradeSide.Buy)
+                                {
+                                    // Orders bids by price; Last is the highest stored bid. An
+                                    // empty side throws here once the first event is past.
+                                    var lastPositive =
+                                        Rows[(int) e.Side].OrderBy(item => item.Price).Last();
+                                    // A new bid below the top bid becomes an update of the top
+                                    // row.
+                                    if (e.Price < lastPositive.Price && e.Operation == OrderBookOperation.Insert)
+                                    {
+                                        e.Position =
+                                            Rows[(int) e.Side].IndexOf(Rows[(int) e.Side].Find(item => item.Price == lastPositive.Price));
+                                        e.Operation = OrderBookOperation.Update;
+                                    }
+                                    else if (e.Price > lastPositive.Price && e.Operation == OrderBookOperation.Insert)
+                                        e.Position = 0;
+                                    else if (e.Price > lastPositive.Price && e.Operation == OrderBookOperation.Update)
+                                        e.Position = 0;
+                                    else if (e.Price == lastPositive.Price)
+                                    {
+                                        e.Position =
+                                            Rows[(int) e.Side].IndexOf(Rows[(int) e.Side].Find(item => item.Price == e.Price));
+                                        e.Operation = OrderBookOperation.Update;
+                                    }
+                                }
+                                else if (e.Side == TradeSide.Sell)
+                                {
+                                    // Orders asks by price; First is the lowest stored ask. An
+                                    // empty side throws here once the first event is past.
+                                    var lastPositive =
+                                        Rows[(int) e.Side].OrderBy(item => item.Price).First();
+                                    if (e.Price < lastPositive.Price && e.Operation == OrderBookOperation.Insert)
+                                        e.Position = 0;
+                                    else if (e.Price < lastPositive.Price && e.Operation == OrderBookOperation.Update)
+                                        e.Position = 0;
+                                    else if (e.Price > lastPositive.Price && e.Operation == OrderBookOperation.Insert)
+                                    {
+                                        // A new ask above the best ask becomes an update of the
+                                        // best row.
+                                        e.Position =
+                                            Rows[(int) e.Side].IndexOf(Rows[(int) e.Side].Find(item => item.Price == lastPositive.Price));
+                                        e.Operation = OrderBookOperation.Update;
+                                    }
+                                    else if (e.Price == lastPositive.Price)
+                                    {
+                                        e.Position =
+                                            Rows[(int) e.Side].IndexOf(Rows[(int) e.Side].Find(item => item.Price == e.Price));
+                                        e.Operation = OrderBookOperation.Update;
+                                    }
+                                }
+                                else
+                                    throw new ApplicationException("Unknown side");
+                            }
+                        }
+                    }
+                    // Set for every in-range event, including resets, so after a reset the side
+                    // still uses the price matching above.
+                    FirstEvent[(int) e.Side] = false;
+                    result.Result = true;
+                    if (e.IsReset)
+                    {
+                        // A reset clears both sides, whatever side the event names.
+                        Rows[(int) TradeSide.Sell].Clear();
+                        Rows[(int) TradeSide.Buy].Clear();
+                    }
+                    else
+                        switch (e.Operation)
+                        {
+                            case OrderBookOperation.Insert:
+                                if (MultipleMarketMaker)
+                                {
+                                    // A position past the end appends instead of throwing.
+                                    if (e.Position < Rows[(int) e.Side].Count)
+                                        Rows[(int) e.Side].Insert(e.Position,
+                                                                  new OrderBookPosition(e.Price, e.Volume, e.MarketMaker));
+                                    else
+                                        Rows[(int) e.Side].Add(new OrderBookPosition(e.Price, e.Volume, e.MarketMaker));
+                                }
+                                else
+                                {
+                                    var l = Rows[(int) e.Side];
+                                    if (l.Count(row => row.Price == e.Price) > 0)
+									{
+										// Adds to the row at e.Position, not to the row found by
+										// price; both must point to the same row.
+										l[e.Position].Volume += e.Volume;
+                                        break;
+									}
+
+									// Zero-volume inserts are dropped when no row has that price.
+									if (Math.Abs(e.Volume) > 0)
+									{
+										if (e.Position < l.Count)
+											l.Insert(e.Position,
+													 new OrderBookPosition(e.Price, e.Volume, e.MarketMaker));
+										else
+											l.Add(new OrderBookPosition(e.Price, e.Volume, e.MarketMaker));
+									}
+                                }
+                                break;
+                            case OrderBookOperation.Update:
+                                if (MultipleMarketMaker)
+                                {
+                                    // Replaces the whole row; e.Position must be below the row
+                                    // count or this throws.
+                                    Rows[(int) e.Side][e.Position] = new OrderBookPosition(e.Price, e.Volume, e.MarketMaker);
+                                }
+                                else
+                                {
+                                    var l = Rows[(int) e.Side];
+                                    Rows[(int) e.Side][e.Position].Volume = e.Volume;
+                                    // Price is only moved when no row with volume is left at the
+                                    // old price, so a row still holding volume keeps its price.
+                                    if (!l.Any(item => Math.Abs(item.Volume) > 0 && item.Price == l[e.Position].Price))
+                                        Rows[(int) e.Side][e.Position].Price = e.Price;
+                                }
+                                break;
+                            case OrderBookOperation.Undefined:
+                                // Undefined leaves the book unchanged and reports failure.
+                                result.Result = false;
+                                break;
+                        }
+                }
+                else
+                {
+                    result.Result = false;
+                    // An insert beyond the depth limit removes the last row of that side; on an
+                    // empty side Last throws.
+                    if (e.Position >= MaxMarketDepth && e.Operation == OrderBookOperation.Insert)
+                        Rows[(int) e.Side].Remove(Rows[(int) e.Side].Last());
+                }
+            }
+            return result;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,10 @@
+using System.ComponentModel;
+
+using NinjaTrader.Gui.NinjaScript;
+
+namespace IxreBex
+{
+	public partial class IxreBex : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase, INotifyPropertyChanged
+	{
+	}
+}

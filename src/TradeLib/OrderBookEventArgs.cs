@@ -1,0 +1,51 @@
+#region Using directives
+using System;
+using System.Collections.Generic;
+#endregion
+
+namespace TradeLib
+{
+	/// <summary>
+	/// Represents a order book event.
+	/// </summary>
+	public abstract class OrderBookEventArgs
+	{
+		/// <summary>
+		/// Reset the complete order book to a empty state.
+		/// This is used to bring your order book in sync.
+		/// </summary>
+		public bool IsReset;
+		/// <summary>
+		/// The trade side.
+		/// </summary>
+		public TradeSide Side;
+		/// <summary>
+		/// The given quotre / execution market marker.
+		/// </summary>
+		public string MarketMaker;
+		/// <summary>
+		/// The order book position.
+		/// </summary>
+		public int Position;
+		/// <summary>
+		/// The order book operation.
+		/// </summary>
+		public OrderBookOperation Operation;
+		/// <summary>
+		/// The order book price.
+		/// </summary>
+		public double Price;
+		/// <summary>
+		/// The given quotre / execution time.
+		/// </summary>
+		public DateTime Time;
+		/// <summary>
+		/// The given order book volume.
+		/// </summary>
+		public long Volume;
+		/// <summary>
+		/// Rows are used to bring your order book in sync.
+		/// </summary>
+		public List<OrderBookPosition> Rows;
+	}
+}
