@@ -24,6 +24,16 @@ namespace IxreBex
 
         #endregion
 
+        /// <summary>
+        /// A book of the given depth for the indicator's instrument.
+        /// </summary>
+        public AdvancedOrderBook(IxreBex chartIndicator, int maxMarketDepth, bool multipleMarketMaker)
+            : base(maxMarketDepth, multipleMarketMaker)
+        {
+            _chartIndicator = chartIndicator;
+            Instrument = chartIndicator.Instrument;
+        }
+
         #region Methods
 
         /// <summary>

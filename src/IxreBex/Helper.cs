@@ -94,10 +94,10 @@ namespace IxreBex {
         public static LinearGradientBrush CreateLinearGradientBrush(RenderTarget target, GradientStopCollection stops) {
             // The gradient runs diagonally across the whole target, from the top-left corner to
             // the bottom-right pixel corner.
-            return new LinearGradientBrush(target, stops, new LinearGradientBrushProperties() {
+            return new LinearGradientBrush(target, new LinearGradientBrushProperties() {
                 StartPoint = new Vector2(0, 0),
                 EndPoint = new Vector2((int)target.PixelSize.Width, (int)target.PixelSize.Height)
-            });
+            }, stops);
         }
 
         /// <summary>

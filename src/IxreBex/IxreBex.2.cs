@@ -265,6 +265,7 @@ namespace IxreBex
 		/// </summary>
 		[Browsable(false), XmlIgnore]
 		public double BestBid { get { return bestBid; } }
+		private double bestBid;
 
 		/// <summary>
 		/// Read-only view of the bestAsk backing field. Like BestBid, it reflects the last stored
@@ -272,6 +273,7 @@ namespace IxreBex
 		/// </summary>
 		[Browsable(false), XmlIgnore]
 		public double BestAsk { get { return bestAsk; } }
+		private double bestAsk;
 		#endregion
 
 		/// <summary>

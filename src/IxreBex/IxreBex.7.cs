@@ -17,8 +17,6 @@ namespace IxreBex
 
     public partial class IxreBex : IndicatorRenderBase, INotifyPropertyChanged
     {
-	    public ImbalanceAlgo ImbalanceAlgo { get; set; }
-
 		/// <summary>
 		/// True when either the PB0AS extremes or the naked PB0AS lines are enabled. No other
 		/// liquidity vacuum setting is consulted here.
@@ -30,6 +28,9 @@ namespace IxreBex
 		}
 
 		#region Liquidity vacuum
+
+		private Brush _PB0ASBackBrush;
+		private Brush _PB0ASBorderBrush;
 
 		/// <summary>
 		/// The number in GroupName sets where the group sits in the property grid. Order sorts the

@@ -45,7 +45,7 @@ namespace IxreBex
 
 		[Browsable(false)]
 		[XmlIgnore]
-		public OrderBook OrderBook;
+		public AdvancedOrderBook OrderBook;
 
 		[Browsable(false)]
 		[XmlIgnore]

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Media;
+using NinjaTrader.Core;
+using NinjaTrader.Gui;
 using NinjaTrader.Gui.Chart;
 using SharpDX;
 using SharpDX.DirectWrite;
@@ -19,7 +22,7 @@ namespace IxreBex
         RectangleF valueTextRectangle;
         RectangleF columnRectangle;
         /// <summary>
-        /// Private map kept apart from the public Rows property; nothing shown fills either one.
+        /// The same map as the public Rows property: one row per price.
         /// </summary>
         Dictionary<double, TimeRow> values;
         public int TimeInterval;
@@ -46,24 +49,33 @@ namespace IxreBex
         public Brush MarkedInactiveBrush;
         public NinjaTrader.Gui.Stroke MarkedStroke;
         public Dictionary<double, TimeRow> Rows { get; private set; }
+        private bool isVisible = true;
+
+        public NumericColumn(IxreBex indicator, IVisual owner) : base(indicator)
+        {
+            this.owner = owner;
+            Rows = values = new Dictionary<double, TimeRow>();
+        }
+
         /// <summary>
-        /// MaxKey and MinKey both return zero, so the key range reads as empty.
+        /// MaxKey and MinKey span the rows' prices; both are zero while there is no row.
         /// </summary>
         public double MaxKey
         {
-            get { return 0; }
+            get { return values.Count == 0 ? 0 : values.Keys.Max(); }
         }
 
         public double MinKey
         {
-            get { return 0; }
+            get { return values.Count == 0 ? 0 : values.Keys.Min(); }
         }
 
         public bool IsVisible
         {
-            get { return true; }
+            get { return isVisible; }
             set
             {
+                isVisible = value;
             }
         }
 
@@ -77,86 +89,151 @@ namespace IxreBex
             get { return true; }
         }
 
+        /// <summary>
+        /// Room for the longest value (or the total) in the tape font, at about 0.6 em a character.
+        /// </summary>
         public float DesiredWidth
         {
-            get { return 0; }
+            get { return Math.Max(MinWidth, (values.Values.Sum(r => (long)r.Value).ToString().Length + 1) * 0.6f * Indicator.AdvancedTapeSnapshotFont.Size); }
         }
 
         public float MinWidth
         {
-            get { return 0; }
+            get { return 2 * Indicator.AdvancedTapeSnapshotFont.Size; }
         }
 
         public float HorizontalOuterMarginPx
         {
-            get { return 0; }
+            get { return DeltaBars.TEXT_INTERNAL_MARGIN; }
         }
 
         public float VerticalMarginTicks
         {
-            get { return 0; }
+            get { return Indicator.VerticalMargin; }
         }
 
         public double VisibleHi
         {
-            get { return 0; }
+            get { return MaxKey; }
         }
 
         public double VisibleLo
         {
-            get { return 0; }
+            get { return MinKey; }
         }
 
         /// <summary>
-        /// All three value setters return null, so callers cannot count on getting a row back.
+        /// SetValue replaces the row at the price and AddValue adds to it; each returns the row
+        /// now stored.
         /// </summary>
         public TimeRow SetValue(double key, TimeRow value)
         {
-            return null;
+            values[key] = value;
+            return value;
         }
 
         public TimeRow SetValue(double key, int value)
         {
-            return null;
+            return SetValue(key, new TimeRow { Value = value, Time = DateTime.Now });
         }
 
         public TimeRow AddValue(double key, TimeRow value)
         {
-            return null;
-        }
-
-        public void CheckTimer(double key, DateTime time)
-        {
-        }
-
-        public override void Draw(ChartControl chartControl, ChartScale chartScale, object dc)
-        {
+            TimeRow row;
+            if (!values.TryGetValue(key, out row))
+                return SetValue(key, value);
+            row.Value += value.Value;
+            row.Time = value.Time;
+            return row;
         }
 
         /// <summary>
-        /// Always returns true, whatever point is given.
+        /// Clears the row at the price once its last value is more than TimeInterval ms older than
+        /// the given time.
+        /// </summary>
+        public void CheckTimer(double key, DateTime time)
+        {
+            TimeRow row;
+            if (values.TryGetValue(key, out row) && (time - row.Time).TotalMilliseconds > TimeInterval)
+                values.Remove(key);
+        }
+
+        public float Arrange(float left, float desiredContainer)
+        {
+            X = left + HorizontalOuterMarginPx;
+            Width = Math.Max(MinWidth, Math.Min(DesiredWidth, desiredContainer));
+            Bounds = new RectangleF(X, Indicator.ChartPanel.Y, Width, Indicator.ChartPanel.H);
+            return X + Width + HorizontalOuterMarginPx;
+        }
+
+        /// <summary>
+        /// dc is the pass's RenderArgs. Each row with a value is drawn in its price's cell; the
+        /// TradePrice row is boxed when MarkTradePrice is set, active or inactive by IsActive; the
+        /// total goes at the top or bottom by TotalPosition.
+        /// </summary>
+        public override void Draw(ChartControl chartControl, ChartScale chartScale, object dc)
+        {
+            if (!IsVisible)
+                return;
+            TextFormat textFormat = ((RenderArgs)dc).VolumeTextFormat;
+            SharpDX.Direct2D1.RenderTarget target = Indicator.RenderTarget;
+            float rowHeight = Helper.GetRowHeight(chartScale, Indicator.TickSize);
+            markAsActive = IsActive;
+            columnRectangle = new RectangleF(X, Bounds.Y, Width, Bounds.Height);
+            using (SharpDX.Direct2D1.Brush valueBrush = ValueBrush.ToDxBrush(target))
+            {
+                foreach (KeyValuePair<double, TimeRow> row in values.Where(HasRowValues))
+                {
+                    valueTextRectangle = new RectangleF(X, chartScale.GetYByValue(row.Key) - rowHeight / 2, Width, rowHeight);
+                    if (MarkTradePrice && MatchesRow(row))
+                    {
+                        using (SharpDX.Direct2D1.Brush back = (markAsActive ? MarkedActiveBrush : MarkedInactiveBrush).ToDxBrush(target))
+                        using (SharpDX.Direct2D1.Brush text = MarkedActiveTextBrush.ToDxBrush(target))
+                        using (SharpDX.Direct2D1.Brush border = MarkedStroke.Brush.ToDxBrush(target))
+                        {
+                            target.FillRectangle(valueTextRectangle, back);
+                            target.DrawRectangle(valueTextRectangle, border, MarkedStroke.Width);
+                            target.DrawText(row.Value.Value.ToString(), textFormat, valueTextRectangle, markAsActive ? text : valueBrush);
+                        }
+                    }
+                    else
+                        target.DrawText(row.Value.Value.ToString(), textFormat, valueTextRectangle, valueBrush);
+                }
+            }
+            if (TotalPosition == TotalPosition.None)
+                return;
+            nameTextRectangle = new RectangleF(X, TotalPosition == TotalPosition.Top ? columnRectangle.Top : columnRectangle.Bottom - rowHeight, Width, rowHeight);
+            using (SharpDX.Direct2D1.Brush totalBrush = TotalBrush.ToDxBrush(target))
+                target.DrawText(values.Values.Sum(r => (long)r.Value).ToString(), textFormat, nameTextRectangle, totalBrush);
+        }
+
+        /// <summary>
+        /// Clears every row when the point falls in the column.
         /// </summary>
         public bool ClearByClick(SharpDX.Point pt)
         {
+            if (!HitTest(pt))
+                return false;
+            values.Clear();
             return true;
         }
 
         /// <summary>
-        /// Reports a hit for every point.
+        /// A point hits the column when it lies within its Bounds.
         /// </summary>
         public override bool HitTest(SharpDX.Point pt)
         {
-            return true;
+            return Bounds.Contains(pt.X, pt.Y);
         }
 
         private bool MatchesRow(KeyValuePair<double, TimeRow> e)
         {
-            return true;
+            return e.Key == TradePrice;
         }
 
         private bool HasRowValues(KeyValuePair<double, TimeRow> e)
         {
-            return true;
+            return e.Value.Value != 0;
         }
 
     }

@@ -108,12 +108,22 @@ namespace TradeLib
         Insert = 0,
         Update,
         Remove,
+        Undefined,
     }
     public enum TradeSide
     {
+        /// <summary>
+        /// Buy and Sell are the order book's two sides and must stay the lowest values: the book
+        /// sizes its rows as (int)Sell + 1.
+        /// </summary>
+        Buy,
+        Sell,
         Ask,
         Bid,
-        NA
+        NA,
+        Unknown,
+        BidAsk,
+        AskBid
     }
 
     public enum IndicatorMode
@@ -163,5 +173,11 @@ namespace IxreBex
         /// target it expects.
         /// </summary>
         void Draw(ChartControl chartControl, ChartScale chartScale, object dc);
+
+        /// <summary>
+        /// Places the element at left within a container of the given desired width and returns
+        /// where the next element starts.
+        /// </summary>
+        float Arrange(float left, float desiredContainer);
     }
 }

@@ -36,6 +36,11 @@ namespace TradeLib
         private bool[] _firstEvent;
 
         /// <summary>
+        /// The traded instrument; its tick size steps GetHi and GetLo.
+        /// </summary>
+        public NinjaTrader.Cbi.Instrument Instrument { get; set; }
+
+        /// <summary>
         /// The rows of the order book.
         /// </summary>
         public List<OrderBookPosition>[] Rows

@@ -1,6 +1,8 @@
 #region Using directives
 using System;
 using System.Collections.Generic;
+using NinjaTrader.Cbi;
+using NinjaTrader.Data;
 #endregion
 
 namespace TradeLib
@@ -47,5 +49,24 @@ namespace TradeLib
 		/// Rows are used to bring your order book in sync.
 		/// </summary>
 		public List<OrderBookPosition> Rows;
+
+		/// <summary>
+		/// Fills the event from the host's depth update: an ask update concerns the Sell side of
+		/// the book and a bid update the Buy side.
+		/// </summary>
+		protected OrderBookEventArgs(MarketDepthEventArgs e, OrderBookBase orderBook)
+		{
+			IsReset = e.IsReset;
+			Side = e.MarketDataType == MarketDataType.Ask ? TradeSide.Sell
+				: e.MarketDataType == MarketDataType.Bid ? TradeSide.Buy : TradeSide.NA;
+			MarketMaker = e.MarketMaker;
+			Position = e.Position;
+			Operation = e.Operation == NinjaTrader.Cbi.Operation.Add ? OrderBookOperation.Insert
+				: e.Operation == NinjaTrader.Cbi.Operation.Update ? OrderBookOperation.Update
+				: e.Operation == NinjaTrader.Cbi.Operation.Remove ? OrderBookOperation.Remove : OrderBookOperation.Undefined;
+			Price = e.Price;
+			Time = e.Time;
+			Volume = e.Volume;
+		}
 	}
 }
