@@ -36,11 +36,15 @@ namespace NinjaTrader.Gui.Chart
 		public int ToIndex { get; set; }
 	}
 
-	/// <summary>The control that holds the chart panels; the host raises its mouse events.</summary>
-	public class ChartControl : UserControl
+	/// <summary>
+	/// The control that holds the chart panels, in its window. The host raises MouseDown with the
+	/// chart's drawing surface as the event's source.
+	/// </summary>
+	public class ChartControl
 	{
 		public float CursorSizeY { get; set; }
 		public Chart OwnerChart { get; set; }
+		public event System.Windows.Input.MouseButtonEventHandler MouseDown;
 	}
 
 	/// <summary>The chart window with its toolbar.</summary>

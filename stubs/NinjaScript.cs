@@ -88,6 +88,12 @@ namespace NinjaTrader.Gui.NinjaScript
 			OnRender(chartControl, chartScale);
 		}
 
+		/// <summary>Writes to the host's output window (here, standard output).</summary>
+		public void Print(object value)
+		{
+			System.Console.WriteLine(value);
+		}
+
 		protected virtual void OnStateChange()
 		{
 		}

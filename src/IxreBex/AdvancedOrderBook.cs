@@ -132,15 +132,16 @@ namespace IxreBex
                             }
                         }
                     }
-                    // Set for every in-range event, including resets, so after a reset the side
-                    // still uses the price matching above.
+                    // Set for every in-range event; a reset sets both sides back to first.
                     FirstEvent[(int) e.Side] = false;
                     result.Result = true;
                     if (e.IsReset)
                     {
-                        // A reset clears both sides, whatever side the event names.
+                        // A reset clears both sides, whatever side the event names, so the next
+                        // event of each side is again applied as sent.
                         Rows[(int) TradeSide.Sell].Clear();
                         Rows[(int) TradeSide.Buy].Clear();
+                        FirstEvent[(int) TradeSide.Sell] = FirstEvent[(int) TradeSide.Buy] = true;
                     }
                     else
                         switch (e.Operation)

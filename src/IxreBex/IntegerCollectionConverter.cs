@@ -9,7 +9,7 @@ namespace IxreBex {
     /// </summary>
     public class IntegerCollectionConverter : StringConverter {
         /// <summary>
-        /// Not filled or read anywhere in this class.
+        /// The values a subclass offers; GetStandardValues lists them (none while null).
         /// </summary>
         protected ArrayList values;
 
@@ -70,9 +70,7 @@ namespace IxreBex {
         /// <param name="context"></param>
         /// <returns></returns>
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context) {
-            // Because this returns null, the exclusive list has no entries; a subclass must
-            // override GetStandardValues to give choices.
-            return null;
+            return new StandardValuesCollection(values);
         }
     }
 }

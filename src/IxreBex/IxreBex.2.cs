@@ -1,6 +1,7 @@
 #region Using declarations
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -9,7 +10,12 @@ using System.Xml.Serialization;
 using NinjaTrader.Cbi;
 using NinjaTrader.Core.FloatingPoint;
 using NinjaTrader.Data;
+using NinjaTrader.Gui;
 using NinjaTrader.Gui.Chart;
+using NinjaTrader.Gui.Tools;
+using NinjaTrader.NinjaScript;
+using IxreBex.UI;
+using TradeLib;
 #endregion
 
 namespace IxreBex
@@ -260,6 +266,15 @@ namespace IxreBex
         public Visuals Visuals { get; private set; }
 
 		/// <summary>
+		/// The ladder filters that the filters window edits; they apply to the numeric VP columns.
+		/// </summary>
+		[Browsable(false), XmlIgnore]
+		public ALLEVEXLadderObject LadderFilters { get; private set; }
+
+		private NumericColumn numericVPBuy;
+		private NumericColumn numericVPSell;
+
+		/// <summary>
 		/// Read-only view of the bestBid backing field. Callers get the last stored value, not a
 		/// fresh market query, so it can lag the market between updates.
 		/// </summary>
@@ -314,11 +329,298 @@ namespace IxreBex
         #region OnRender
         #region events
 
-        protected void OnRenderExceptionWrapper(ChartControl chartControl, ChartScale chartScale)
+        protected override void OnStateChange()
         {
+            if (State == State.SetDefaults)
+            {
+                Name = "IxreBex";
+                Description = "Order-flow volume ladder: delta bars, footprint, level II and numeric volume profile.";
+                ImbalanceRatio = 3;
+                ImbalanceFilter = 1;
+                AbsorptionRatio = 3;
+                AbsorptionDepth = 3;
+                AbsorptionFilter = 1;
+                DeltaBarsWidthPerc = 50;
+                DeltaBarsHeight = 20;
+                DeltaReversalA = 500;
+                DeltaReversalB = 200;
+                DeltaReversalC = 50;
+                ShowCumulativeDelta = true;
+                ShowDeltaImbalance = true;
+                ShowCumulativeDeltaImbalance = true;
+                ShowHeadings = true;
+                TapeFilter = 1;
+                SessionBarWidth = 120;
+                IBDurationMin = 60;
+                LevelIIDepth = 10;
+                LevelIIWidth = 120;
+                LevelIIImbalanceRatio = 3;
+                AdvancedTapeSnapshotWidth = 120;
+                AdvancedTapeSnapshotDepth = 10;
+                AdvancedTapeSnapshotDeltaDepth = 10;
+                ShowAdvancedTapeSnapshotNumericVPInterval = 5000;
+                PriceLineWidth = 60;
+                SRZonesConsecutiveLevels = 3;
+                SRZonesMinimumTotalVolume = 1000;
+                SRZonesOpacity = 50;
+                SRZonesImbalanceRatio = 3;
+                SRZonesImbalanceFilter = 1;
+                Stat_BarsN = 10;
+                COTWidthPercent = 50;
+                COTHeightPx = 40;
+                VolumeBarsWidthPercent = 50;
+                VolumeBarsHeightPx = 40;
+                RefreshInterval = 100;
+                VerticalMargin = 2;
+                ImbalanceFont = AbsorptionFont = SRZonesImbalanceFont = new SimpleFont("Arial", 11);
+                DeltaBarFont = CumulativeDeltaBarFont = DeltaBarImbalanceFont = CumulativeDeltaBarImbalanceFont = new SimpleFont("Arial", 11);
+                TapeSnapshotFont = LevelIIFont = AdvancedTapeSnapshotFont = PriceLineValueFont = new SimpleFont("Arial", 11);
+                Stat_PercentFont = Stat_BarVolumeFont = Stat_BarDeltaAbsorptionFont = COTValuesFont = new SimpleFont("Arial", 10);
+                // The brush and stroke defaults are WPF objects, made in a member of their own.
+                InitializeState();
+            }
+            else if (State == State.DataLoaded)
+            {
+                ResetState();
+                Initialize();
+            }
+            else if (State == State.Historical)
+            {
+                if (ChartControl != null)
+                    AttachToChart();
+            }
+            else if (State == State.Terminated)
+            {
+                if (ChartControl != null)
+                    DetachFromChart();
+                if (LadderFilters != null)
+                    LadderFilters.PropertyChanged -= PropertyChangedHandler;
+                if (DeltaBars != null)
+                    DeltaBars.Dispose();
+                if (OrderBook != null)
+                    OrderBook.Dispose();
+                DisposeResources();
+                ClearCaches();
+            }
         }
 
-        private void Initialize() { }
+        /// <summary>
+        /// A bid or ask update moves the best bid or ask; a trade is taken as bought at the ask or
+        /// sold at the bid and goes to the delta bars, the footprint and the numeric VP columns.
+        /// </summary>
+        protected override void OnMarketData(MarketDataEventArgs e)
+        {
+            if (numericVPBuy != null)
+                foreach (NumericColumn column in new[] { numericVPBuy, numericVPSell })
+                    foreach (double price in column.Rows.Keys.ToList())
+                        column.CheckTimer(price, e.Time);
+            if (e.MarketDataType == MarketDataType.Bid)
+                bestBid = e.Price;
+            else if (e.MarketDataType == MarketDataType.Ask)
+                bestAsk = e.Price;
+            if (e.MarketDataType != MarketDataType.Last)
+                return;
+
+            TradeSide side = bestAsk > 0 && e.Price >= bestAsk ? TradeSide.Ask
+                : bestBid > 0 && e.Price <= bestBid ? TradeSide.Bid : TradeSide.NA;
+            // A new high or low starts the COT delta over.
+            if (double.IsNaN(vHi) || e.Price > vHi)
+            {
+                vHi = e.Price;
+                COTDelta = 0;
+            }
+            if (double.IsNaN(vLo) || e.Price < vLo)
+            {
+                vLo = e.Price;
+                COTDelta = 0;
+            }
+            DeltaBars.AddVolume(CurrentBar, side, e);
+            FootprintBars.AddVolume(CurrentBar, side, e.Volume);
+            COTDelta += side == TradeSide.Ask ? e.Volume : side == TradeSide.Bid ? -e.Volume : 0;
+
+            if (numericVPBuy == null)
+                return;
+            numericVPBuy.TradePrice = numericVPSell.TradePrice = e.Price;
+            numericVPBuy.IsActive = side == TradeSide.Ask;
+            numericVPSell.IsActive = side == TradeSide.Bid;
+            if (side != TradeSide.NA && LadderFilters.Accepts(e.Volume))
+                (side == TradeSide.Ask ? numericVPBuy : numericVPSell).AddValue(e.Price, new TimeRow { Value = (int)e.Volume, Time = e.Time });
+        }
+
+        protected override void OnMarketDepth(MarketDepthEventArgs e)
+        {
+            OrderBook.OnMarketDepth(new PlatformOrderBookEventArgs(e, OrderBook));
+        }
+
+        protected override void OnRender(ChartControl chartControl, ChartScale chartScale)
+        {
+            OnRenderExceptionWrapper(chartControl, chartScale);
+        }
+
+        /// <summary>
+        /// The render pass: the footprint maxima over the visible bars, the visuals and the delta
+        /// bars. An error is logged rather than passed on to the host.
+        /// </summary>
+        protected void OnRenderExceptionWrapper(ChartControl chartControl, ChartScale chartScale)
+        {
+            RenderArgs args = null;
+            try
+            {
+                Tick = Helper.GetRowHeight(chartScale, TickSize);
+                FootprintBarSession session = new FootprintBarSession(FootprintBars, ChartBars.FromIndex) { EndBarIdx = ChartBars.ToIndex };
+                session.Refresh();
+                args = new RenderArgs
+                {
+                    MaxGradientBidAskVol = session.MaxViewBidAskVol,
+                    MaxGradientBidAskTotalVol = session.MaxViewBidAskTotalVol,
+                    MaxGradientAbsDelta = session.MaxViewAbsDelta,
+                    VolumeTextFormat = CreateTextFormat(Font, SharpDX.DirectWrite.FontWeight.Normal),
+                    VolumeBoldTextFormat = CreateTextFormat(Font, SharpDX.DirectWrite.FontWeight.Bold),
+                    ImbalanceVolumeTextFormat = CreateTextFormat(ImbalanceFont, SharpDX.DirectWrite.FontWeight.Normal),
+                    SRZonesImbalanceVolumeTextFormat = CreateTextFormat(SRZonesImbalanceFont, SharpDX.DirectWrite.FontWeight.Normal),
+                    AbsorptionVolumeTextFormat = CreateTextFormat(AbsorptionFont, SharpDX.DirectWrite.FontWeight.Normal),
+                    Stat_PercentTextFormat = CreateTextFormat(Stat_PercentFont, SharpDX.DirectWrite.FontWeight.Normal),
+                    Stat_BarVolumeTextFormat = CreateTextFormat(Stat_BarVolumeFont, SharpDX.DirectWrite.FontWeight.Normal),
+                    Stat_BarDeltaAbsorptionTextFormat = CreateTextFormat(Stat_BarDeltaAbsorptionFont, SharpDX.DirectWrite.FontWeight.Normal)
+                };
+                float width = Visuals.Sum(v => v.DesiredWidth + 2 * v.HorizontalOuterMarginPx);
+                Visuals.ArrangeOnChartMargin(ChartPanel.X);
+                Visuals.Arrange(ChartPanel.X + ChartPanel.W - width, width);
+                float cellWidth = Visuals.Count == 0 ? width : Visuals.Min(v => v.Width);
+                string maxValue = args.MaxGradientBidAskTotalVol.ToString();
+                args.AutoscaleLaddersTextFormats(maxValue, cellWidth, Tick, cellWidth);
+                args.AutoscaleStatTextFormats(maxValue, cellWidth, Tick);
+                Visuals.Draw(chartControl, chartScale, args);
+                DeltaBars.Draw(chartControl, chartScale);
+            }
+            catch (System.Exception e)
+            {
+                HandleInternalError(e);
+            }
+            finally
+            {
+                if (args != null)
+                    args.Dispose(true, true);
+            }
+        }
+
+        /// <summary>
+        /// The Direct2D brushes the drawing uses belong to the old target: they are made again
+        /// from their media brushes on the new one.
+        /// </summary>
+        public override void OnRenderTargetChanged()
+        {
+            DisposeResources();
+            if (RenderTarget == null)
+                return;
+            GradientStopSet1 = Helper.CreateGradientStopCollection(RenderTarget, DeltaBarPositiveStartBrush, DeltaBarPositiveEndBrush);
+            DeltaBarPositiveBrushDx = Helper.CreateLinearGradientBrush(RenderTarget, GradientStopSet1);
+            GradientStopSet2 = Helper.CreateGradientStopCollection(RenderTarget, DeltaBarNegativeStartBrush, DeltaBarNegativeEndBrush);
+            DeltaBarNegativeBrushDx = Helper.CreateLinearGradientBrush(RenderTarget, GradientStopSet2);
+            DeltaImbalancePositiveBrushDx = DeltaImbalancePositiveBrush.ToDxBrush(RenderTarget);
+            DeltaImbalanceNegativeBrushDx = DeltaImbalanceNegativeBrush.ToDxBrush(RenderTarget);
+            CumulativeDeltaImbalancePositiveBrushDx = CumulativeDeltaImbalancePositiveBrush.ToDxBrush(RenderTarget);
+            CumulativeDeltaImbalanceNegativeBrushDx = CumulativeDeltaImbalanceNegativeBrush.ToDxBrush(RenderTarget);
+            COTValuesPositiveBrushDx = COTValuesPositiveBrush.ToDxBrush(RenderTarget);
+            COTValuesNegativeBrushDx = COTValuesNegativeBrush.ToDxBrush(RenderTarget);
+        }
+
+        private static SharpDX.DirectWrite.TextFormat CreateTextFormat(NinjaTrader.Gui.Tools.SimpleFont font, SharpDX.DirectWrite.FontWeight weight)
+        {
+            return new SharpDX.DirectWrite.TextFormat(NinjaTrader.Core.Globals.DirectWriteFactory, font.Family, weight, SharpDX.DirectWrite.FontStyle.Normal, font.Size);
+        }
+
+        /// <summary>
+        /// Makes the parts the data feeds: delta bars, footprint, order book, columns, visuals and
+        /// the ladder filters, whose changes this indicator passes on as its own.
+        /// </summary>
+        private void Initialize()
+        {
+            DeltaBars = new DeltaBars(this, DeltaBarsWidthPerc, DeltaBarsHeight);
+            FootprintBars = new FootprintBars();
+            // The book keeps one row per price, as the depth of an exchange feed has.
+            OrderBook = new AdvancedOrderBook(this, LevelIIDepth, false);
+            Columns = new System.Collections.Generic.Dictionary<string, Column>
+            {
+                { COLUMN_DELTA, new Column(COLUMN_DELTA, true, false) },
+                { COLUMN_CUM_DELTA, new Column(COLUMN_CUM_DELTA, ShowCumulativeDelta, true) },
+                { COLUMN_FI_DELTA, new Column(COLUMN_FI_DELTA, ShowDeltaImbalance, false) },
+                { COLUMN_CUM_IMB_DELTA, new Column(COLUMN_CUM_IMB_DELTA, ShowCumulativeDeltaImbalance, true) },
+                { COLUMN_COT_DELTA, new Column(COLUMN_COT_DELTA, COTShowValues, false) }
+            };
+            Visuals = new Visuals(null);
+            LadderFilters = new ALLEVEXLadderObject();
+            PropertyChangedHandler = PropertyChangedEventHandler;
+            LadderFilters.PropertyChanged += PropertyChangedHandler;
+            if (!ShowAdvancedTapeSnapshotNumericVP)
+                return;
+            numericVPBuy = new NumericColumn(this, null);
+            numericVPSell = new NumericColumn(this, null);
+            foreach (NumericColumn column in new[] { numericVPBuy, numericVPSell })
+            {
+                column.TimeInterval = ShowAdvancedTapeSnapshotNumericVPInterval;
+                column.MarkTradePrice = true;
+                Visuals.Add(column);
+            }
+        }
+
+        /// <summary>
+        /// Gives the numeric VP columns their brushes, adds the ladder filters button to the
+        /// chart's toolbar and listens for clicks on the chart.
+        /// </summary>
+        private void AttachToChart()
+        {
+            if (numericVPBuy != null)
+            {
+                numericVPBuy.ValueBrush = numericVPBuy.TotalBrush = AdvancedTapeSnapshotVPBuyBrush;
+                numericVPBuy.MarkedActiveBrush = AdvancedTapeSnapshotBuyTradeBrush;
+                numericVPBuy.MarkedActiveTextBrush = AdvancedTapeSnapshotBuyTradeTextBrush;
+                numericVPSell.ValueBrush = numericVPSell.TotalBrush = AdvancedTapeSnapshotVPSellBrush;
+                numericVPSell.MarkedActiveBrush = AdvancedTapeSnapshotSellTradeBrush;
+                numericVPSell.MarkedActiveTextBrush = AdvancedTapeSnapshotSellTradeTextBrush;
+                numericVPBuy.MarkedInactiveBrush = numericVPSell.MarkedInactiveBrush = AdvancedTapeSnapshotOppositeTradeBrush;
+                numericVPBuy.MarkedStroke = numericVPSell.MarkedStroke = AdvancedTapeSnapshotTradeStroke;
+            }
+            chart = ChartControl.OwnerChart;
+            LadderFilters.visualsets.Add(new LadderVisualSet { ChartWindowOwner = chart });
+            buttonMD = new Button { Content = "Ladder filters" };
+            buttonMD.Click += OnButtonMDClick;
+            chart.MainToolBar.Items.Add(buttonMD);
+            MouseDownHandler = OnChartMouseDown;
+            ChartControl.MouseDown += MouseDownHandler;
+        }
+
+        private void DetachFromChart()
+        {
+            if (chart == null)
+                return;
+            ChartControl.MouseDown -= MouseDownHandler;
+            buttonMD.Click -= OnButtonMDClick;
+            chart.MainToolBar.Items.Remove(buttonMD);
+            if (LadderFilters.IsFilterWindowOpen)
+                popup.Close();
+            chart = null;
+        }
+
+        private void OnButtonMDClick(object sender, RoutedEventArgs e)
+        {
+            if (LadderFilters.IsFilterWindowOpen)
+                return;
+            popup = new LadderFiltersWindow(LadderFilters, chart) { Invoker = buttonMD };
+            LadderFilters.IsFilterWindowOpen = true;
+            popup.Show();
+        }
+
+        /// <summary>
+        /// A click on a numeric VP column clears it.
+        /// </summary>
+        private void OnChartMouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            Point position = e.GetPosition((System.Windows.IInputElement)e.Source);
+            SharpDX.Point point = new SharpDX.Point((int)position.X, (int)position.Y);
+            foreach (NumericColumn column in Visuals.OfType<NumericColumn>())
+                column.ClearByClick(point);
+        }
         private void OnSelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e) { }
 		#endregion
 

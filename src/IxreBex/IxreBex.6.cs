@@ -22,6 +22,43 @@ namespace IxreBex
 {
 	public partial class IxreBex : IndicatorRenderBase, INotifyPropertyChanged
 	{
+		private Brush _AdvancedTapeSnapshotOppositeTradeBrush;
+		private Stroke _AdvancedTapeSnapshotTradeStroke;
+		private bool _ShowAdvancedTapeSnapshotIcebergs = true;
+		private Brush _AdvancedTapeSnapshotBidIcebergBrush;
+		private Brush _AdvancedTapeSnapshotAskIcebergBrush;
+		private SimpleFont _AdvancedTapeSnapshotFont;
+		private bool _ShowExtremeRatios = true;
+		private double _RejectedPrice;
+		private double _DefendedPrice;
+		private Brush _UpBarMarkStartBrush;
+		private Brush _UpBarMarkEndBrush;
+		private Brush _UpBarMarkBorderBrush;
+		private Brush _DownBarMarkStartBrush;
+		private Brush _DownBarMarkEndBrush;
+		private Brush _DownBarMarkBorderBrush;
+		private bool _ShowUnfinishedAuction = true;
+		private bool _ShowUnfinishedAuctionByBarType = true;
+		private Brush _UnfinishedAuctionUpBackBrush;
+		private Brush _UnfinishedAuctionUpBorderBrush;
+		private Brush _UnfinishedAuctionDownBackBrush;
+		private Brush _UnfinishedAuctionDownBorderBrush;
+		private bool _ShowNakedUnfinishedAuction = true;
+		private bool _ExtendNakedUnfinishedAuction = true;
+		private Stroke _UnfinishedAuctionNakedStroke;
+		private bool _ShowPriceLine = true;
+		private int _PriceLineWidth;
+		private Stroke _PriceLineStroke;
+		private Brush _PriceLineBackgroundBrush;
+		private Brush _PriceLineValueBrush;
+		private SimpleFont _PriceLineValueFont;
+		private bool _SRZonesShow = true;
+		private int _SRZonesConsecutiveLevels;
+		private int _SRZonesMinimumTotalVolume;
+		private SRZonesValidation _SRZonesValidation;
+		private bool _SRZonesShowHistorical = true;
+		private Brush _SRZonesSupportBrush;
+
 		/// <summary>
 		/// WPF brushes cannot be written by XmlSerializer. Each brush is therefore marked
 		/// XmlIgnore, and a string twin like this one is the member kept with saved workspaces and
@@ -33,10 +70,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return Serialize.BrushToString(AdvancedTapeSnapshotSellTradeTextBrush);
 			}
 			set
 			{
+				AdvancedTapeSnapshotSellTradeTextBrush = Serialize.StringToBrush(value);
 			}
 		}
 		/// <summary>
@@ -49,10 +87,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _AdvancedTapeSnapshotOppositeTradeBrush;
 			}
 			set
 			{
+				_AdvancedTapeSnapshotOppositeTradeBrush = value;
 			}
 		}
 
@@ -61,10 +100,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return Serialize.BrushToString(AdvancedTapeSnapshotOppositeTradeBrush);
 			}
 			set
 			{
+				AdvancedTapeSnapshotOppositeTradeBrush = Serialize.StringToBrush(value);
 			}
 		}
 		/// <summary>
@@ -76,10 +116,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _AdvancedTapeSnapshotTradeStroke;
 			}
 			set
 			{
+				_AdvancedTapeSnapshotTradeStroke = value;
 			}
 		}
 		[Display(Name = "Show icebergs", Order = 50, GroupName = "11. Advanced Tape Snapshot")]
@@ -87,10 +128,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return true;
+				return _ShowAdvancedTapeSnapshotIcebergs;
 			}
 			set
 			{
+				_ShowAdvancedTapeSnapshotIcebergs = value;
 			}
 		}
 		[XmlIgnore]
@@ -99,10 +141,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _AdvancedTapeSnapshotBidIcebergBrush;
 			}
 			set
 			{
+				_AdvancedTapeSnapshotBidIcebergBrush = value;
 			}
 		}
 
@@ -111,10 +154,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return Serialize.BrushToString(AdvancedTapeSnapshotBidIcebergBrush);
 			}
 			set
 			{
+				AdvancedTapeSnapshotBidIcebergBrush = Serialize.StringToBrush(value);
 			}
 		}
 		[XmlIgnore]
@@ -123,10 +167,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _AdvancedTapeSnapshotAskIcebergBrush;
 			}
 			set
 			{
+				_AdvancedTapeSnapshotAskIcebergBrush = value;
 			}
 		}
 
@@ -135,10 +180,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return Serialize.BrushToString(AdvancedTapeSnapshotAskIcebergBrush);
 			}
 			set
 			{
+				AdvancedTapeSnapshotAskIcebergBrush = Serialize.StringToBrush(value);
 			}
 		}
 		/// <summary>
@@ -150,10 +196,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _AdvancedTapeSnapshotFont;
 			}
 			set
 			{
+				_AdvancedTapeSnapshotFont = value;
 			}
 		}
 		/// <summary>
@@ -165,10 +212,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return true;
+				return _ShowExtremeRatios;
 			}
 			set
 			{
+				_ShowExtremeRatios = value;
 			}
 		}
 		/// <summary>
@@ -180,10 +228,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return 0;
+				return _RejectedPrice;
 			}
 			set
 			{
+				_RejectedPrice = value;
 			}
 		}
 		[Display(Name = "Defended price", Order = 3, GroupName = "12. Extreme Ratios")]
@@ -192,10 +241,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return 0;
+				return _DefendedPrice;
 			}
 			set
 			{
+				_DefendedPrice = value;
 			}
 		}
 		/// <summary>
@@ -208,10 +258,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _UpBarMarkStartBrush;
 			}
 			set
 			{
+				_UpBarMarkStartBrush = value;
 			}
 		}
 
@@ -220,10 +271,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return Serialize.BrushToString(UpBarMarkStartBrush);
 			}
 			set
 			{
+				UpBarMarkStartBrush = Serialize.StringToBrush(value);
 			}
 		}
 		[Display(Name = "Up bar mark end", Order = 5, GroupName = "12. Extreme Ratios")]
@@ -232,10 +284,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _UpBarMarkEndBrush;
 			}
 			set
 			{
+				_UpBarMarkEndBrush = value;
 			}
 		}
 
@@ -244,10 +297,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return Serialize.BrushToString(UpBarMarkEndBrush);
 			}
 			set
 			{
+				UpBarMarkEndBrush = Serialize.StringToBrush(value);
 			}
 		}
 		[Display(Name = "Up bar mark border", Order = 6, GroupName = "12. Extreme Ratios")]
@@ -256,10 +310,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _UpBarMarkBorderBrush;
 			}
 			set
 			{
+				_UpBarMarkBorderBrush = value;
 			}
 		}
 
@@ -268,10 +323,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return Serialize.BrushToString(UpBarMarkBorderBrush);
 			}
 			set
 			{
+				UpBarMarkBorderBrush = Serialize.StringToBrush(value);
 			}
 		}
 		[Display(Name = "Down bar mark start", Order = 7, GroupName = "12. Extreme Ratios")]
@@ -280,10 +336,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _DownBarMarkStartBrush;
 			}
 			set
 			{
+				_DownBarMarkStartBrush = value;
 			}
 		}
 
@@ -292,10 +349,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return Serialize.BrushToString(DownBarMarkStartBrush);
 			}
 			set
 			{
+				DownBarMarkStartBrush = Serialize.StringToBrush(value);
 			}
 		}
 		[Display(Name = "Down bar mark end", Order = 8, GroupName = "12. Extreme Ratios")]
@@ -304,10 +362,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _DownBarMarkEndBrush;
 			}
 			set
 			{
+				_DownBarMarkEndBrush = value;
 			}
 		}
 
@@ -316,10 +375,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return Serialize.BrushToString(DownBarMarkEndBrush);
 			}
 			set
 			{
+				DownBarMarkEndBrush = Serialize.StringToBrush(value);
 			}
 		}
 		[Display(Name = "Down bar mark border", Order = 9, GroupName = "12. Extreme Ratios")]
@@ -328,10 +388,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _DownBarMarkBorderBrush;
 			}
 			set
 			{
+				_DownBarMarkBorderBrush = value;
 			}
 		}
 
@@ -340,10 +401,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return Serialize.BrushToString(DownBarMarkBorderBrush);
 			}
 			set
 			{
+				DownBarMarkBorderBrush = Serialize.StringToBrush(value);
 			}
 		}
 		[Display(Name = "Show", Order = 1, GroupName = "13. Unfinished auction")]
@@ -351,10 +413,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return true;
+				return _ShowUnfinishedAuction;
 			}
 			set
 			{
+				_ShowUnfinishedAuction = value;
 			}
 		}
 		/// <summary>
@@ -366,10 +429,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return true;
+				return _ShowUnfinishedAuctionByBarType;
 			}
 			set
 			{
+				_ShowUnfinishedAuctionByBarType = value;
 			}
 		}
 		[Display(Name = "UA up extreme back color", Order = 3, GroupName = "13. Unfinished auction")]
@@ -378,10 +442,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _UnfinishedAuctionUpBackBrush;
 			}
 			set
 			{
+				_UnfinishedAuctionUpBackBrush = value;
 			}
 		}
 
@@ -390,10 +455,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return Serialize.BrushToString(UnfinishedAuctionUpBackBrush);
 			}
 			set
 			{
+				UnfinishedAuctionUpBackBrush = Serialize.StringToBrush(value);
 			}
 		}
 		[Display(Name = "UA up extreme border", Order = 4, GroupName = "13. Unfinished auction")]
@@ -402,10 +468,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _UnfinishedAuctionUpBorderBrush;
 			}
 			set
 			{
+				_UnfinishedAuctionUpBorderBrush = value;
 			}
 		}
 
@@ -414,10 +481,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return Serialize.BrushToString(UnfinishedAuctionUpBorderBrush);
 			}
 			set
 			{
+				UnfinishedAuctionUpBorderBrush = Serialize.StringToBrush(value);
 			}
 		}
 		[Display(Name = "UA down extreme back color", Order = 5, GroupName = "13. Unfinished auction")]
@@ -426,10 +494,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _UnfinishedAuctionDownBackBrush;
 			}
 			set
 			{
+				_UnfinishedAuctionDownBackBrush = value;
 			}
 		}
 
@@ -438,10 +507,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return Serialize.BrushToString(UnfinishedAuctionDownBackBrush);
 			}
 			set
 			{
+				UnfinishedAuctionDownBackBrush = Serialize.StringToBrush(value);
 			}
 		}
 		[Display(Name = "UA down extreme border", Order = 6, GroupName = "13. Unfinished auction")]
@@ -450,10 +520,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _UnfinishedAuctionDownBorderBrush;
 			}
 			set
 			{
+				_UnfinishedAuctionDownBorderBrush = value;
 			}
 		}
 
@@ -462,10 +533,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return Serialize.BrushToString(UnfinishedAuctionDownBorderBrush);
 			}
 			set
 			{
+				UnfinishedAuctionDownBorderBrush = Serialize.StringToBrush(value);
 			}
 		}
 		/// <summary>
@@ -477,10 +549,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return true;
+				return _ShowNakedUnfinishedAuction;
 			}
 			set
 			{
+				_ShowNakedUnfinishedAuction = value;
 			}
 		}
 		[Display(Name = "Extend naked UA", Order = 8, GroupName = "13. Unfinished auction")]
@@ -488,10 +561,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return true;
+				return _ExtendNakedUnfinishedAuction;
 			}
 			set
 			{
+				_ExtendNakedUnfinishedAuction = value;
 			}
 		}
 		[Display(Name = "Naked UA line", Order = 9, GroupName = "13. Unfinished auction")]
@@ -499,10 +573,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _UnfinishedAuctionNakedStroke;
 			}
 			set
 			{
+				_UnfinishedAuctionNakedStroke = value;
 			}
 		}
 		[Display(Name = "Show", Order = 1, GroupName = "14. Price marker")]
@@ -510,10 +585,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return true;
+				return _ShowPriceLine;
 			}
 			set
 			{
+				_ShowPriceLine = value;
 			}
 		}
 		/// <summary>
@@ -526,10 +602,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return 0;
+				return _PriceLineWidth;
 			}
 			set
 			{
+				_PriceLineWidth = value;
 			}
 		}
 		[Display(Name = "Line", Order = 3, GroupName = "14. Price marker")]
@@ -537,10 +614,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _PriceLineStroke;
 			}
 			set
 			{
+				_PriceLineStroke = value;
 			}
 		}
 		/// <summary>
@@ -553,10 +631,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _PriceLineBackgroundBrush;
 			}
 			set
 			{
+				_PriceLineBackgroundBrush = value;
 			}
 		}
 
@@ -565,10 +644,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return Serialize.BrushToString(PriceLineBackgroundBrush);
 			}
 			set
 			{
+				PriceLineBackgroundBrush = Serialize.StringToBrush(value);
 			}
 		}
 		[Display(Name = "Value", Order = 11, GroupName = "14. Price marker")]
@@ -577,10 +657,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _PriceLineValueBrush;
 			}
 			set
 			{
+				_PriceLineValueBrush = value;
 			}
 		}
 
@@ -589,10 +670,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return Serialize.BrushToString(PriceLineValueBrush);
 			}
 			set
 			{
+				PriceLineValueBrush = Serialize.StringToBrush(value);
 			}
 		}
 		[Display(Name = "Font", Order = 12, GroupName = "14. Price marker")]
@@ -600,10 +682,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _PriceLineValueFont;
 			}
 			set
 			{
+				_PriceLineValueFont = value;
 			}
 		}
 		[Display(Name = "Show", Order = 1, GroupName = "15. S/R Zones")]
@@ -611,10 +694,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return true;
+				return _SRZonesShow;
 			}
 			set
 			{
+				_SRZonesShow = value;
 			}
 		}
 		/// <summary>
@@ -627,10 +711,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return 0;
+				return _SRZonesConsecutiveLevels;
 			}
 			set
 			{
+				_SRZonesConsecutiveLevels = value;
 			}
 		}
 		/// <summary>
@@ -643,10 +728,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return 0;
+				return _SRZonesMinimumTotalVolume;
 			}
 			set
 			{
+				_SRZonesMinimumTotalVolume = value;
 			}
 		}
 		/// <summary>
@@ -658,10 +744,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return default(SRZonesValidation);
+				return _SRZonesValidation;
 			}
 			set
 			{
+				_SRZonesValidation = value;
 			}
 		}
 		[Display(Name = "Show History", Order = 5, GroupName = "15. S/R Zones")]
@@ -669,10 +756,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return true;
+				return _SRZonesShowHistorical;
 			}
 			set
 			{
+				_SRZonesShowHistorical = value;
 			}
 		}
 		/// <summary>
@@ -685,10 +773,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return _SRZonesSupportBrush;
 			}
 			set
 			{
+				_SRZonesSupportBrush = value;
 			}
 		}
 
@@ -697,10 +786,11 @@ namespace IxreBex
 		{
 			get
 			{
-				return null;
+				return Serialize.BrushToString(SRZonesSupportBrush);
 			}
 			set
 			{
+				SRZonesSupportBrush = Serialize.StringToBrush(value);
 			}
 		}
 	}

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows;
 using NinjaTrader.Cbi;
 using NinjaTrader.Data;
@@ -16,11 +17,19 @@ namespace IxreBex
         }
 
         /// <summary>
-        /// Returns null rather than text.
+        /// The event as text, for display: side, operation, position, price, volume and time.
         /// </summary>
         public override string ToString()
         {
-            return null;
+            return string.Concat(
+                "Side=", Side,
+                " Operation=", Operation,
+                " Position=", Position,
+                " Price=", Price.ToString(CultureInfo.CurrentCulture),
+                " Volume=", Volume,
+                " MarketMaker=", MarketMaker,
+                " IsReset=", IsReset,
+                " Time=", Time.ToString(CultureInfo.CurrentCulture));
         }
     }
 }
