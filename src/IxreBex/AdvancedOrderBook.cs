@@ -195,6 +195,10 @@ namespace IxreBex
                                         Rows[(int) e.Side][e.Position].Price = e.Price;
                                 }
                                 break;
+                            case OrderBookOperation.Remove:
+                                if (e.Position < Rows[(int) e.Side].Count)
+                                    Rows[(int) e.Side].RemoveAt(e.Position);
+                                break;
                             case OrderBookOperation.Undefined:
                                 // Undefined leaves the book unchanged and reports failure.
                                 result.Result = false;

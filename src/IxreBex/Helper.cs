@@ -108,9 +108,10 @@ namespace IxreBex {
         /// <returns>The height.</returns>
         public static float GetRowHeight(ChartScale chartScale, double TickSize) {
             // One tick is measured just below MaxValue, so this assumes the pixel height of a tick
-            // is the same at every price on the scale.
-            return chartScale.GetYByValue(chartScale.MaxValue) -
-                   chartScale.GetYByValue(chartScale.MaxValue - TickSize);
+            // is the same at every price on the scale. Y grows downward, so the lower price comes
+            // first.
+            return chartScale.GetYByValue(chartScale.MaxValue - TickSize) -
+                   chartScale.GetYByValue(chartScale.MaxValue);
         }
 
         /// <summary>

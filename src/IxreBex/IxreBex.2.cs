@@ -538,8 +538,7 @@ namespace IxreBex
         {
             DeltaBars = new DeltaBars(this, DeltaBarsWidthPerc, DeltaBarsHeight);
             FootprintBars = new FootprintBars();
-            // The book keeps one row per price, as the depth of an exchange feed has.
-            OrderBook = new AdvancedOrderBook(this, LevelIIDepth, false);
+            OrderBook = new AdvancedOrderBook(this, LevelIIDepth, OrderBookBase.MULTIPLE_MARKETMAKER);
             Columns = new System.Collections.Generic.Dictionary<string, Column>
             {
                 { COLUMN_DELTA, new Column(COLUMN_DELTA, true, false) },
