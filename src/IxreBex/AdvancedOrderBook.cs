@@ -196,7 +196,9 @@ namespace IxreBex
                                 }
                                 break;
                             case OrderBookOperation.Remove:
-                                if (e.Position < Rows[(int) e.Side].Count)
+                                // By position; a one-row-a-price book has already turned the
+                                // removal of a price it holds into an update of that row.
+                                if (MultipleMarketMaker && e.Position < Rows[(int) e.Side].Count)
                                     Rows[(int) e.Side].RemoveAt(e.Position);
                                 break;
                             case OrderBookOperation.Undefined:

@@ -372,10 +372,21 @@ namespace IxreBex
                 VolumeBarsHeightPx = 40;
                 RefreshInterval = 100;
                 VerticalMargin = 2;
-                ImbalanceFont = AbsorptionFont = SRZonesImbalanceFont = new SimpleFont("Arial", 11);
-                DeltaBarFont = CumulativeDeltaBarFont = DeltaBarImbalanceFont = CumulativeDeltaBarImbalanceFont = new SimpleFont("Arial", 11);
-                TapeSnapshotFont = LevelIIFont = AdvancedTapeSnapshotFont = PriceLineValueFont = new SimpleFont("Arial", 11);
-                Stat_PercentFont = Stat_BarVolumeFont = Stat_BarDeltaAbsorptionFont = COTValuesFont = new SimpleFont("Arial", 10);
+                ImbalanceFont = new SimpleFont("Arial", 11);
+                AbsorptionFont = new SimpleFont("Arial", 11);
+                SRZonesImbalanceFont = new SimpleFont("Arial", 11);
+                DeltaBarFont = new SimpleFont("Arial", 11);
+                CumulativeDeltaBarFont = new SimpleFont("Arial", 11);
+                DeltaBarImbalanceFont = new SimpleFont("Arial", 11);
+                CumulativeDeltaBarImbalanceFont = new SimpleFont("Arial", 11);
+                TapeSnapshotFont = new SimpleFont("Arial", 11);
+                LevelIIFont = new SimpleFont("Arial", 11);
+                AdvancedTapeSnapshotFont = new SimpleFont("Arial", 11);
+                PriceLineValueFont = new SimpleFont("Arial", 11);
+                Stat_PercentFont = new SimpleFont("Arial", 10);
+                Stat_BarVolumeFont = new SimpleFont("Arial", 10);
+                Stat_BarDeltaAbsorptionFont = new SimpleFont("Arial", 10);
+                COTValuesFont = new SimpleFont("Arial", 10);
                 // The brush and stroke defaults are WPF objects, made in a member of their own.
                 InitializeState();
             }
