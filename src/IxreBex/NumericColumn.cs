@@ -94,7 +94,15 @@ namespace IxreBex
         /// </summary>
         public float DesiredWidth
         {
-            get { return Math.Max(MinWidth, (values.Values.Sum(r => (long)r.Value).ToString().Length + 1) * 0.6f * Indicator.AdvancedTapeSnapshotFont.Size); }
+            get { return Math.Max(MinWidth, (Total.ToString().Length + 1) * 0.6f * Indicator.AdvancedTapeSnapshotFont.Size); }
+        }
+
+        /// <summary>
+        /// The sum of the rows' values.
+        /// </summary>
+        private long Total
+        {
+            get { return values.Values.Sum(r => (long)r.Value); }
         }
 
         public float MinWidth
@@ -204,7 +212,7 @@ namespace IxreBex
                 return;
             nameTextRectangle = new RectangleF(X, TotalPosition == TotalPosition.Top ? columnRectangle.Top : columnRectangle.Bottom - rowHeight, Width, rowHeight);
             using (SharpDX.Direct2D1.Brush totalBrush = TotalBrush.ToDxBrush(target))
-                target.DrawText(values.Values.Sum(r => (long)r.Value).ToString(), textFormat, nameTextRectangle, totalBrush);
+                target.DrawText(Total.ToString(), textFormat, nameTextRectangle, totalBrush);
         }
 
         /// <summary>
