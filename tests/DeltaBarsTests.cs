@@ -50,12 +50,12 @@ public class DeltaBarsTests
     }
 
     [Fact]
-    public void ATradeInTheSameTimeTickAsTheLast_IsNotAdded()
+    public void TradesInTheSameTimeTick_AreAllAdded()
     {
         DeltaBars bars = Host.Start().DeltaBars;
         Add(bars, 0, TradeSide.Ask, 100, 6, 1);
         Add(bars, 0, TradeSide.Ask, 100, 6, 1);
-        Assert.Equal(6, bars[0].Delta);
+        Assert.Equal(12, bars[0].Delta);
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System.Linq;
 using IxreBex;
 using NinjaTrader.Cbi;
 using NinjaTrader.Data;
@@ -40,9 +41,15 @@ public class OrderBookTests
         Assert.Equal("100.25x3 100x9", Rows(book, TradeSide.Buy));
         Assert.Equal("100.5x6 101x4", Rows(book, TradeSide.Sell));
 
-        // A new bid below the best one updates the best row's volume and keeps its price.
-        Depth(book, MarketDataType.Bid, Operation.Add, 1, 99.5, 8);
-        Assert.Equal("100.25x8 100x9", Rows(book, TradeSide.Buy));
+        // A new level behind the best one is stored in price order, whatever its position.
+        Depth(book, MarketDataType.Bid, Operation.Add, 0, 99.5, 8);
+        Depth(book, MarketDataType.Ask, Operation.Add, 0, 101.25, 2);
+        Assert.Equal("100.25x3 100x9 99.5x8", Rows(book, TradeSide.Buy));
+        Assert.Equal("100.5x6 101x4 101.25x2", Rows(book, TradeSide.Sell));
+
+        // An update at a better price moves the best row there.
+        Depth(book, MarketDataType.Bid, Operation.Update, 0, 100.5, 4);
+        Assert.Equal("100.5x4 100x9 99.5x8", Rows(book, TradeSide.Buy));
     }
 
     [Fact]
@@ -113,6 +120,12 @@ public class OrderBookTests
         Assert.Equal(12, book.GetVolumeTillPrice(99.75, TradeSide.Buy));
         Assert.Equal(new[] { 100.5 }, book.GetAskRows(100.25).Keys);
         Assert.Equal(new[] { 99.75 }, book.GetBidRows(100).Keys);
+
+        // Several market makers at one price add up.
+        Depth(book, MarketDataType.Ask, Operation.Add, 2, 100.5, 3);
+        Depth(book, MarketDataType.Bid, Operation.Add, 2, 99.75, 1);
+        Assert.Equal(9, book.GetAskRows(100.25)[100.5]);
+        Assert.Equal(8, book.GetBidRows(100)[99.75]);
     }
 
     [Fact]
@@ -126,5 +139,8 @@ public class OrderBookTests
         var volumes = book.GetVolumes(TradeSide.Buy, 100, 99.5);
         Assert.Equal(new[] { 100.0, 99.75 }, volumes.Keys);
         Assert.Equal(new long[] { 5, 7 }, volumes.Values);
+
+        // With no upper limit the walk starts above the best ask and still comes down.
+        Assert.Equal(4, book.GetVolumes(TradeSide.Sell, 0, 100.25).Single().Value);
     }
 }

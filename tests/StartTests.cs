@@ -3,6 +3,7 @@ using System.ComponentModel.DataAnnotations;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Xml.Serialization;
 using IxreBex;
 using NinjaTrader.Cbi;
 using NinjaTrader.Data;
@@ -162,5 +163,14 @@ public class StartTests
             if (property.Name.EndsWith("Font"))
                 Assert.NotNull(property.GetValue(indicator));
         }
+    }
+
+    [Fact]
+    public void EverySettingButABrush_IsSavedWithTheChart()
+    {
+        // A brush is saved through its string twin; any other setting is saved as itself.
+        foreach (PropertyInfo property in typeof(IxreBex.IxreBex).GetProperties())
+            if (property.GetCustomAttribute<DisplayAttribute>(false) != null && property.GetCustomAttribute<XmlIgnoreAttribute>(false) != null)
+                Assert.Matches("Brush|Color", property.Name);
     }
 }

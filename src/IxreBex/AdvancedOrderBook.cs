@@ -83,14 +83,10 @@ namespace IxreBex
                                     // empty side throws here once the first event is past.
                                     var lastPositive =
                                         Rows[(int) e.Side].OrderBy(item => item.Price).Last();
-                                    // A new bid below the top bid becomes an update of the top
-                                    // row.
+                                    // A new bid below the top bid is inserted below every
+                                    // higher bid.
                                     if (e.Price < lastPositive.Price && e.Operation == OrderBookOperation.Insert)
-                                    {
-                                        e.Position =
-                                            Rows[(int) e.Side].IndexOf(Rows[(int) e.Side].Find(item => item.Price == lastPositive.Price));
-                                        e.Operation = OrderBookOperation.Update;
-                                    }
+                                        e.Position = Rows[(int) e.Side].Count(item => item.Price > e.Price);
                                     else if (e.Price > lastPositive.Price && e.Operation == OrderBookOperation.Insert)
                                         e.Position = 0;
                                     else if (e.Price > lastPositive.Price && e.Operation == OrderBookOperation.Update)
@@ -113,13 +109,9 @@ namespace IxreBex
                                     else if (e.Price < lastPositive.Price && e.Operation == OrderBookOperation.Update)
                                         e.Position = 0;
                                     else if (e.Price > lastPositive.Price && e.Operation == OrderBookOperation.Insert)
-                                    {
-                                        // A new ask above the best ask becomes an update of the
-                                        // best row.
-                                        e.Position =
-                                            Rows[(int) e.Side].IndexOf(Rows[(int) e.Side].Find(item => item.Price == lastPositive.Price));
-                                        e.Operation = OrderBookOperation.Update;
-                                    }
+                                        // A new ask above the best ask is inserted above every
+                                        // lower ask.
+                                        e.Position = Rows[(int) e.Side].Count(item => item.Price < e.Price);
                                     else if (e.Price == lastPositive.Price)
                                     {
                                         e.Position =
@@ -189,9 +181,9 @@ namespace IxreBex
                                 {
                                     var l = Rows[(int) e.Side];
                                     Rows[(int) e.Side][e.Position].Volume = e.Volume;
-                                    // Price is only moved when no row with volume is left at the
-                                    // old price, so a row still holding volume keeps its price.
-                                    if (!l.Any(item => Math.Abs(item.Volume) > 0 && item.Price == l[e.Position].Price))
+                                    // Price is only moved when no row with volume already stands
+                                    // at the new price.
+                                    if (!l.Any(item => Math.Abs(item.Volume) > 0 && item.Price == e.Price))
                                         Rows[(int) e.Side][e.Position].Price = e.Price;
                                 }
                                 break;

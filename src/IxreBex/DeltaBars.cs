@@ -201,12 +201,9 @@ namespace IxreBex
                 // later changes on the indicator do not reach existing bars.
                 bar.COTDelta = Indicator.COTDelta;
             }
-            // Only update this bar once per time tick. This botches up COT data, so only do this for everything else.
-            if (e.Time.Ticks != LastLocalUpdateTicks)
-            {
-                LastLocalUpdateTicks = e.Time.Ticks;
-                bar.AddVolume(side, e.Price, (long)e.Volume);
-            }
+            // Every trade is added, also several in the same time tick.
+            LastLocalUpdateTicks = e.Time.Ticks;
+            bar.AddVolume(side, e.Price, (long)e.Volume);
             // Both cumulative calls also store the largest absolute running sum on this bar, which
             // UpdateVolumeRowsScale reads to size its text.
             var cumulativeDelta = CumulativeDelta(barIdx);
@@ -290,7 +287,7 @@ namespace IxreBex
             }
 
             // Re-calculate our bounds
-            bounds.X = Indicator.ChartBars.ChartPanel.W + Indicator.ChartBars.ChartPanel.X;
+            bounds.X = Indicator.ChartBars.ChartPanel.X;
             bounds.Y = Top;
             bounds.Width = Indicator.ChartBars.ChartPanel.W - Indicator.ChartBars.ChartPanel.X;
             bounds.Height = Bottom - Top;
@@ -317,6 +314,8 @@ namespace IxreBex
                 var brush = Indicator.HeaderBackColor.ToDxBrush(Indicator.RenderTarget);
                 Indicator.RenderTarget.FillRectangle(new RectangleF(newLocation.X - TEXT_INTERNAL_MARGIN, newLocation.Y - TEXT_INTERNAL_MARGIN,
                     bounds.Width, chartControl.CursorSizeY), brush);
+                brush.Dispose();
+                var textBrush = Indicator.HeaderTextColor.ToDxBrush(Indicator.RenderTarget);
                 var lastBarWidth = 0.0;
                 foreach (var colVal in Indicator.Columns)
                 {
@@ -345,13 +344,14 @@ namespace IxreBex
                     var xDiff = col.Width == 0 ? lastBarWidth : col.Width;
                     lastBarWidth = xDiff;
                     Indicator.RenderTarget.DrawText(col.Name, col.TextFormat, new RectangleF((float)newLocation.X,
-                        (float)newLocation.Y, (float)xDiff, chartControl.CursorSizeY), Indicator.HeaderTextColor.ToDxBrush(Indicator.RenderTarget),
+                        (float)newLocation.Y, (float)xDiff, chartControl.CursorSizeY), textBrush,
                         reversed ? DrawTextOptions.None : DrawTextOptions.Clip);
                     if (!reversed)
                     {
                         newLocation.X += (float)col.Width;
                     }
                 }
+                textBrush.Dispose();
             }
         }
 

@@ -28,7 +28,7 @@ namespace IxreBex {
         public static readonly float FONT_SIZE_STEP = 0.5f;
 
         /// <summary>
-        /// Converts the media color to SharpDX color (the specified alpha is used for nearly transparent colors).
+        /// Converts the media color to SharpDX color with the specified alpha, never below MinAlpha.
         /// </summary>
         /// <param name="brush">The brush.</param>
         /// <param name="alpha">The alpha.</param>
@@ -39,8 +39,8 @@ namespace IxreBex {
             // Only a SolidColorBrush converts; any other brush type throws NotSupportedException.
             if (brush is System.Windows.Media.SolidColorBrush) {
                 var media_clr = ((System.Windows.Media.SolidColorBrush)brush).Color;
-                // if color has lowest alpha use the specified value
-                var color = new Color(media_clr.R, media_clr.G, media_clr.B, media_clr.A >= MinAlpha ? media_clr.A : alpha);
+                // if the specified alpha is lowest use the minimum
+                var color = new Color(media_clr.R, media_clr.G, media_clr.B, alpha >= MinAlpha ? alpha : MinAlpha);
                 return color;
             }
             throw new NotSupportedException($"{brush.GetType()} is not supported");
@@ -74,8 +74,8 @@ namespace IxreBex {
         /// <returns></returns>
         public static SharpDX.Direct2D1.Brush GenBrushByValue(RenderTarget render, System.Windows.Media.Brush baseBrush, long maxValue, long value) {
             // The value sets the share of the base alpha: value 50, maxValue 200 and base alpha
-            // 255 give (byte)63.75 = 63. If that falls below MinAlpha the base color's own alpha
-            // is kept, since GetDXColor tests the original color and not this one. A maxValue of 0
+            // 255 give (byte)63.75 = 63. If that falls below MinAlpha, GetDXColor takes MinAlpha
+            // instead. A maxValue of 0
             // gives NaN or infinity before the byte cast, and the direct cast throws when the base
             // brush is not a SolidColorBrush.
             var alpha = (byte)(((double)value / maxValue) * ((System.Windows.Media.SolidColorBrush)baseBrush).Color.A);

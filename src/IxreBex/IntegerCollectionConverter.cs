@@ -48,9 +48,8 @@ namespace IxreBex {
         /// <param name="sourceType">Type of the source.</param>
         /// <returns></returns>
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) {
-            // Reports that conversion from every source type is possible, but ConvertFrom passes
-            // the value to StringConverter, which handles only strings and null.
-            return true;
+            // ConvertFrom passes the value to StringConverter, so only what it converts is reported.
+            return base.CanConvertFrom(context, sourceType);
         }
 
         /// <summary>

@@ -56,7 +56,6 @@ namespace IxreBex
         public Stroke VABackgroundStroke { get; set; }
 
         [Display(Name = "POC min volume", Order = 10, GroupName = "02. Value Area")]
-        [XmlIgnore()]
         public int POCVolumeMin { get; set; }
 
         [Display(Name = "POC max volume", Order = 11, GroupName = "02. Value Area")]

@@ -237,9 +237,8 @@ namespace TradeLib
                 // are added with zero.
                 if (Sum != 0)
                     volumes.Add(currentPrice, volume);
-                // Moves one tick down while the price is on the bid side and one tick up
-                // otherwise.
-                currentPrice = GetSideByPrice(currentPrice) == TradeSide.Buy ? GetLo(currentPrice) : GetHi(currentPrice);
+                // Moves one tick down, from the top of the range towards minPrice.
+                currentPrice = GetLo(currentPrice);
             }
             return volumes;
         }
@@ -335,12 +334,13 @@ namespace TradeLib
         /// <returns>The result dictionary</returns>
         public Dictionary<double, long> GetAskRows(double maxPrice)
         {
-            // Price is the dictionary key; two rows at the same price, as with several market
-            // makers, make Add throw.
+            // Price is the dictionary key; rows at the same price, as with several market makers,
+            // add up.
             Dictionary<double,long> Result = new Dictionary<double, long>();
             for (int I = 0; I < _rows[(int) TradeSide.Sell].Count; ++I)
                 if (_rows[(int) TradeSide.Sell][I].Price > maxPrice)
-                    Result.Add(_rows[(int)TradeSide.Sell][I].Price, _rows[(int)TradeSide.Sell][I].Volume);
+                    Result[_rows[(int)TradeSide.Sell][I].Price] =
+                        (Result.TryGetValue(_rows[(int)TradeSide.Sell][I].Price, out long volume) ? volume : 0) + _rows[(int)TradeSide.Sell][I].Volume;
             return Result;
         }
 
@@ -351,12 +351,13 @@ namespace TradeLib
         /// <returns>The result dictionary</returns>
         public Dictionary<double, long> GetBidRows(double minPrice)
         {
-            // Price is the dictionary key; two rows at the same price, as with several market
-            // makers, make Add throw.
+            // Price is the dictionary key; rows at the same price, as with several market makers,
+            // add up.
             Dictionary<double, long> Result = new Dictionary<double, long>();
             for (int I = 0; I < _rows[(int)TradeSide.Buy].Count; ++I)
                 if (_rows[(int)TradeSide.Buy][I].Price < minPrice)
-                    Result.Add(_rows[(int)TradeSide.Buy][I].Price, _rows[(int)TradeSide.Buy][I].Volume);
+                    Result[_rows[(int)TradeSide.Buy][I].Price] =
+                        (Result.TryGetValue(_rows[(int)TradeSide.Buy][I].Price, out long volume) ? volume : 0) + _rows[(int)TradeSide.Buy][I].Volume;
             return Result;
         }
 
