@@ -108,9 +108,9 @@ namespace IxreBex
                                         e.Position = 0;
                                     else if (e.Price < lastPositive.Price && e.Operation == OrderBookOperation.Update)
                                         e.Position = 0;
+                                    // A new ask above the best ask is inserted above every
+                                    // lower ask.
                                     else if (e.Price > lastPositive.Price && e.Operation == OrderBookOperation.Insert)
-                                        // A new ask above the best ask is inserted above every
-                                        // lower ask.
                                         e.Position = Rows[(int) e.Side].Count(item => item.Price < e.Price);
                                     else if (e.Price == lastPositive.Price)
                                     {

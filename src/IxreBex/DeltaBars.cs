@@ -27,9 +27,6 @@ namespace IxreBex
         public static int LEGEND_MARGIN = 10;
         private IxreBex Indicator;
 
-        // We track our update cache because NinjaTrader's OnMarketData can be non-monotonically timestamped
-        private long LastLocalUpdateTicks = 0;
-
         // Rectangle defining our bounds.
         RectangleF bounds = new RectangleF();
 
@@ -202,7 +199,6 @@ namespace IxreBex
                 bar.COTDelta = Indicator.COTDelta;
             }
             // Every trade is added, also several in the same time tick.
-            LastLocalUpdateTicks = e.Time.Ticks;
             bar.AddVolume(side, e.Price, (long)e.Volume);
             // Both cumulative calls also store the largest absolute running sum on this bar, which
             // UpdateVolumeRowsScale reads to size its text.
