@@ -487,8 +487,8 @@ namespace IxreBex
         }
 
         /// <summary>
-        /// Its Browsable(false) string companion stands at the top of IxreBex.6.cs, not right after
-        /// it as in the rest of this group.
+        /// Its Browsable(false) string companion stands at the top of
+        /// IxreBex.ExtremesAuctionPriceZones.cs, not right after it as in the rest of this group.
         /// </summary>
         [Display(Name="Sell trade text", Order=38, GroupName="11. Advanced Tape Snapshot")]
         [XmlIgnore]
