@@ -10,8 +10,8 @@ using NinjaTrader.Gui.Chart;
 using NinjaTrader.Gui.NinjaScript;
 using SharpDX;
 using SharpDX.Direct2D1;
-using AlgoBrush = System.Windows.Media.Brush;
-using AlgoBrushes = System.Windows.Media.Brushes;
+using Brush = System.Windows.Media.Brush;
+using Brushes = System.Windows.Media.Brushes;
 using StringAlignment = NinjaTrader.Gui.Tools.StringAlignment;
 using SimpleFont = NinjaTrader.Gui.Tools.SimpleFont;
 #endregion
@@ -36,7 +36,7 @@ namespace IxreBex
         /// </summary>
         [Display(Name = "Background VA", Order = 5, GroupName = "02. Value Area")]
         [XmlIgnore()]
-        public AlgoBrush VABackgroundBrush { get; set; }       
+        public Brush VABackgroundBrush { get; set; }       
 
         /// <summary>
         /// The brush is marked XmlIgnore, so this string property is what gets saved with the
@@ -63,7 +63,7 @@ namespace IxreBex
 
         [Display(Name = "POC", Order = 12, GroupName = "02. Value Area")]
         [XmlIgnore()]
-        public AlgoBrush POCStartBrush { get; set; }       
+        public Brush POCStartBrush { get; set; }       
 
         /// <summary>
         /// The property name is the stored key, so it has to stay exactly as written for saved
@@ -81,7 +81,7 @@ namespace IxreBex
 
         [Display(Name = "POC box", Order = 19, GroupName = "02. Value Area")]
         [XmlIgnore()]
-        public AlgoBrush POCBoxBrush { get; set; }      
+        public Brush POCBoxBrush { get; set; }      
 
         [Browsable(false)]
         public string POCBoxBrushSerializable
@@ -139,7 +139,7 @@ namespace IxreBex
 
         [Display(Name = "Bid imbalance color", Order = 7, GroupName = "03. Imbalance")]
         [XmlIgnore()]
-        public AlgoBrush BidImbalanceBrush { get; set; }       
+        public Brush BidImbalanceBrush { get; set; }       
 
         [Browsable(false)]
         public string BidImbalanceBrushSerializable
@@ -150,7 +150,7 @@ namespace IxreBex
 
         [Display(Name = "Ask imbalance color", Order = 8, GroupName = "03. Imbalance")]
         [XmlIgnore()]
-        public AlgoBrush AskImbalanceBrush { get; set; }     
+        public Brush AskImbalanceBrush { get; set; }     
 
         [Browsable(false)]
         public string AskImbalanceBrushSerializable
@@ -206,7 +206,7 @@ namespace IxreBex
 
         [XmlIgnore()]
         [Display(Name = "Bid absorption", Order = 8, GroupName = "04. Absorption")]
-        public AlgoBrush BidAbsorptionBrush { get; set; }
+        public Brush BidAbsorptionBrush { get; set; }
 
         /// <summary>
         /// The stored key carries its name as written. Changing it breaks loading of previously
@@ -221,7 +221,7 @@ namespace IxreBex
 
         [XmlIgnore()]
         [Display(Name = "Ask absorption", Order = 9, GroupName = "04. Absorption")]
-        public AlgoBrush AskAbsorptionBrush { get; set; }      
+        public Brush AskAbsorptionBrush { get; set; }      
 
         /// <summary>
         /// Like its bid counterpart, this name is the persisted key and must stay fixed once charts
@@ -272,7 +272,7 @@ namespace IxreBex
         /// </summary>
         [XmlIgnore()]
         [Display(Name = "Positive start", Order = 3, GroupName = "05. Delta bars")]
-        public AlgoBrush DeltaBarPositiveStartBrush { get; set; }
+        public Brush DeltaBarPositiveStartBrush { get; set; }
 
         [Browsable(false)]
         public string DeltaBarPositiveStartBrushSerializable
@@ -283,7 +283,7 @@ namespace IxreBex
 
         [Display(Name = "Positive end", Order = 4, GroupName = "05. Delta bars")]
         [XmlIgnore()]
-        public AlgoBrush DeltaBarPositiveEndBrush { get; set; }       
+        public Brush DeltaBarPositiveEndBrush { get; set; }       
 
         [Browsable(false)]
         public string DeltaBarPositiveEndBrushSerializable
@@ -294,7 +294,7 @@ namespace IxreBex
 
         [Display(Name = "Negative start", Order = 5, GroupName = "05. Delta bars")]
         [XmlIgnore()]
-        public AlgoBrush DeltaBarNegativeStartBrush { get; set; }
+        public Brush DeltaBarNegativeStartBrush { get; set; }
 
         [Browsable(false)]
         public string DeltaBarNegativeStartBrushSerializable
@@ -305,7 +305,7 @@ namespace IxreBex
 
         [XmlIgnore()]
         [Display(Name = "Negative end", Order = 6, GroupName = "05. Delta bars")]
-        public AlgoBrush DeltaBarNegativeEndBrush { get; set; }        
+        public Brush DeltaBarNegativeEndBrush { get; set; }        
 
         [Browsable(false)]
         public string DeltaBarNegativeEndBrushSerializable
