@@ -81,17 +81,17 @@ namespace IxreBex
                                 {
                                     // Orders bids by price; Last is the highest stored bid. An
                                     // empty side throws here once the first event is past.
-                                    var lastPositive =
+                                    var bestRow =
                                         Rows[(int) e.Side].OrderBy(item => item.Price).Last();
                                     // A new bid below the top bid is inserted below every
                                     // higher bid.
-                                    if (e.Price < lastPositive.Price && e.Operation == OrderBookOperation.Insert)
+                                    if (e.Price < bestRow.Price && e.Operation == OrderBookOperation.Insert)
                                         e.Position = Rows[(int) e.Side].Count(item => item.Price > e.Price);
-                                    else if (e.Price > lastPositive.Price && e.Operation == OrderBookOperation.Insert)
+                                    else if (e.Price > bestRow.Price && e.Operation == OrderBookOperation.Insert)
                                         e.Position = 0;
-                                    else if (e.Price > lastPositive.Price && e.Operation == OrderBookOperation.Update)
+                                    else if (e.Price > bestRow.Price && e.Operation == OrderBookOperation.Update)
                                         e.Position = 0;
-                                    else if (e.Price == lastPositive.Price)
+                                    else if (e.Price == bestRow.Price)
                                     {
                                         e.Position =
                                             Rows[(int) e.Side].IndexOf(Rows[(int) e.Side].Find(item => item.Price == e.Price));
@@ -102,17 +102,17 @@ namespace IxreBex
                                 {
                                     // Orders asks by price; First is the lowest stored ask. An
                                     // empty side throws here once the first event is past.
-                                    var lastPositive =
+                                    var bestRow =
                                         Rows[(int) e.Side].OrderBy(item => item.Price).First();
-                                    if (e.Price < lastPositive.Price && e.Operation == OrderBookOperation.Insert)
+                                    if (e.Price < bestRow.Price && e.Operation == OrderBookOperation.Insert)
                                         e.Position = 0;
-                                    else if (e.Price < lastPositive.Price && e.Operation == OrderBookOperation.Update)
+                                    else if (e.Price < bestRow.Price && e.Operation == OrderBookOperation.Update)
                                         e.Position = 0;
                                     // A new ask above the best ask is inserted above every
                                     // lower ask.
-                                    else if (e.Price > lastPositive.Price && e.Operation == OrderBookOperation.Insert)
+                                    else if (e.Price > bestRow.Price && e.Operation == OrderBookOperation.Insert)
                                         e.Position = Rows[(int) e.Side].Count(item => item.Price < e.Price);
-                                    else if (e.Price == lastPositive.Price)
+                                    else if (e.Price == bestRow.Price)
                                     {
                                         e.Position =
                                             Rows[(int) e.Side].IndexOf(Rows[(int) e.Side].Find(item => item.Price == e.Price));
@@ -150,23 +150,23 @@ namespace IxreBex
                                 }
                                 else
                                 {
-                                    var l = Rows[(int) e.Side];
-                                    if (l.Count(row => row.Price == e.Price) > 0)
+                                    var rows = Rows[(int) e.Side];
+                                    if (rows.Count(row => row.Price == e.Price) > 0)
 									{
 										// Adds to the row at e.Position, not to the row found by
 										// price; both must point to the same row.
-										l[e.Position].Volume += e.Volume;
+										rows[e.Position].Volume += e.Volume;
                                         break;
 									}
 
 									// Zero-volume inserts are dropped when no row has that price.
 									if (Math.Abs(e.Volume) > 0)
 									{
-										if (e.Position < l.Count)
-											l.Insert(e.Position,
+										if (e.Position < rows.Count)
+											rows.Insert(e.Position,
 													 new OrderBookPosition(e.Price, e.Volume, e.MarketMaker));
 										else
-											l.Add(new OrderBookPosition(e.Price, e.Volume, e.MarketMaker));
+											rows.Add(new OrderBookPosition(e.Price, e.Volume, e.MarketMaker));
 									}
                                 }
                                 break;
@@ -179,11 +179,11 @@ namespace IxreBex
                                 }
                                 else
                                 {
-                                    var l = Rows[(int) e.Side];
+                                    var rows = Rows[(int) e.Side];
                                     Rows[(int) e.Side][e.Position].Volume = e.Volume;
                                     // Price is only moved when no row with volume already stands
                                     // at the new price.
-                                    if (!l.Any(item => Math.Abs(item.Volume) > 0 && item.Price == e.Price))
+                                    if (!rows.Any(item => Math.Abs(item.Volume) > 0 && item.Price == e.Price))
                                         Rows[(int) e.Side][e.Position].Price = e.Price;
                                 }
                                 break;

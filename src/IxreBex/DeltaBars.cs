@@ -312,7 +312,7 @@ namespace IxreBex
                     bounds.Width, chartControl.CursorSizeY), brush);
                 brush.Dispose();
                 var textBrush = Indicator.HeaderTextColor.ToDxBrush(Indicator.RenderTarget);
-                var lastBarWidth = 0.0;
+                var lastColumnWidth = 0.0;
                 foreach (var colVal in Indicator.Columns)
                 {
                     var col = colVal.Value;
@@ -337,8 +337,8 @@ namespace IxreBex
                     }
                     // A column with zero width takes the previous column's width for its text
                     // rectangle, but only the column's own width moves X.
-                    var xDiff = col.Width == 0 ? lastBarWidth : col.Width;
-                    lastBarWidth = xDiff;
+                    var xDiff = col.Width == 0 ? lastColumnWidth : col.Width;
+                    lastColumnWidth = xDiff;
                     Indicator.RenderTarget.DrawText(col.Name, col.TextFormat, new RectangleF((float)newLocation.X,
                         (float)newLocation.Y, (float)xDiff, chartControl.CursorSizeY), textBrush,
                         reversed ? DrawTextOptions.None : DrawTextOptions.Clip);
@@ -405,7 +405,7 @@ namespace IxreBex
             var cumulativeDeltaRect = "";
             var imbalanceDeltaRect = "";
             var deltaRect = "";
-            var b = "";
+            var barText = "";
             var cumulativeImbDelta = 0.0;
             var cumulativeImbDeltaRect = "";
             var cotDeltaRect = "";
@@ -414,7 +414,7 @@ namespace IxreBex
             {
                 var bar = barVal.Value;
 
-                b = bar.GetImbalanceBarCumulativeDeltaText(cumulativeDelta);
+                barText = bar.GetImbalanceBarCumulativeDeltaText(cumulativeDelta);
                 // The "+ 1" leaves one character of slack, so a string only replaces the current
                 // one if it is at least as long.
                 if (IxreBex.GetDecimalString(cumulativeDelta).Length
@@ -422,22 +422,22 @@ namespace IxreBex
                 {
                     cumulativeDeltaRect = IxreBex.GetDecimalString(cumulativeDelta);
                 }
-                else if (b.Length
+                else if (barText.Length
                     + 1 > cumulativeDeltaRect.Length)
                 {
-                    cumulativeDeltaRect = b;
+                    cumulativeDeltaRect = barText;
                 }
-                b = bar.GetImbalanceBarCumulativeDeltaText(cumulativeImbDelta);
+                barText = bar.GetImbalanceBarCumulativeDeltaText(cumulativeImbDelta);
 
                 if (IxreBex.GetDecimalString(cumulativeImbDelta).Length
                         + 1 > cumulativeImbDeltaRect.Length)
                 {
                     cumulativeImbDeltaRect = IxreBex.GetDecimalString(cumulativeImbDelta);
                 }
-                else if (b.Length
+                else if (barText.Length
                     + 1 > cumulativeImbDeltaRect.Length)
                 {
-                    cumulativeImbDeltaRect = b;
+                    cumulativeImbDeltaRect = barText;
                 }
                 foreach (var row in bar)
                 {

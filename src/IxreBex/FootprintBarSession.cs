@@ -42,7 +42,7 @@ namespace IxreBex {
         /// </summary>
         public long MaxViewAbsDelta;
 
-        FootprintBars fpbars;
+        FootprintBars footprintBars;
 
         /// <summary>
         /// Creates a recalculation data for single footprint bars session.
@@ -52,7 +52,7 @@ namespace IxreBex {
         public FootprintBarSession(FootprintBars bars, int barIdx) {
             // The session holds the bars object itself, so each Refresh reads whatever
             // DataDictionary holds at that moment.
-            this.fpbars = bars;
+            this.footprintBars = bars;
             // Begin and end start on the same anchor bar, so the range covers one bar until the
             // indexes are moved.
             BeginBarIdx = barIdx;
@@ -74,7 +74,7 @@ namespace IxreBex {
             MaxViewAbsDelta = 0;
 
             // the entire data
-            var dict = fpbars.DataDictionary;
+            var dict = footprintBars.DataDictionary;
             // exclude non-visible data caused by bugs, anchors and offsets
             var trimKvps = dict.Where((e) => e.Value.BarIndex >= BeginBarIdx && e.Value.BarIndex <= EndBarIdx);
 

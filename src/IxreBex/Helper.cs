@@ -38,9 +38,9 @@ namespace IxreBex {
         public static Color GetDXColor(System.Windows.Media.Brush brush, byte alpha) {
             // Only a SolidColorBrush converts; any other brush type throws NotSupportedException.
             if (brush is System.Windows.Media.SolidColorBrush) {
-                var media_clr = ((System.Windows.Media.SolidColorBrush)brush).Color;
+                var mediaColor = ((System.Windows.Media.SolidColorBrush)brush).Color;
                 // if the specified alpha is lowest use the minimum
-                var color = new Color(media_clr.R, media_clr.G, media_clr.B, alpha >= MinAlpha ? alpha : MinAlpha);
+                var color = new Color(mediaColor.R, mediaColor.G, mediaColor.B, alpha >= MinAlpha ? alpha : MinAlpha);
                 return color;
             }
             throw new NotSupportedException($"{brush.GetType()} is not supported");
@@ -55,10 +55,10 @@ namespace IxreBex {
         /// </returns>
         public static Color GetDXColor(System.Windows.Media.Brush brush) {
             if (brush is System.Windows.Media.SolidColorBrush) {
-                var media_clr = ((System.Windows.Media.SolidColorBrush)brush).Color;
+                var mediaColor = ((System.Windows.Media.SolidColorBrush)brush).Color;
                 // The alpha is copied as is, so a fully transparent media color stays fully
                 // transparent.
-                var color = new Color(media_clr.R, media_clr.G, media_clr.B, media_clr.A);
+                var color = new Color(mediaColor.R, mediaColor.G, mediaColor.B, mediaColor.A);
                 return color;
             }
             throw new NotSupportedException($"{brush.GetType()} is not supported");
@@ -165,7 +165,7 @@ namespace IxreBex {
         /// <param name="height">The target height.</param>
         /// <returns></returns>
         public static TextFormat AutoscaleTextFormat(TextFormat baseTextFormat, string value, float width, float height) {
-            float autoFontSizeInc = baseTextFormat.FontSize;
+            float fontSize = baseTextFormat.FontSize;
 
             TextFormat res = new TextFormat(
                NinjaTrader.Core.Globals.DirectWriteFactory,
@@ -187,8 +187,8 @@ namespace IxreBex {
                 // At the minimum size the loop stops even if the text still does not fit, and the
                 // returned text is left-aligned and vertically centered instead of keeping the
                 // base alignment.
-                if (autoFontSizeInc <= MIN_FONT_SIZE) {
-                    autoFontSizeInc = MIN_FONT_SIZE;
+                if (fontSize <= MIN_FONT_SIZE) {
+                    fontSize = MIN_FONT_SIZE;
                     // Each replaced TextFormat is disposed here; the caller owns and must dispose
                     // the one returned, including when the base size already fits.
                     res.Dispose();
@@ -197,20 +197,20 @@ namespace IxreBex {
                         NinjaTrader.Core.Globals.DirectWriteFactory,
                         baseTextFormat.FontFamilyName,
                       baseTextFormat.FontWeight, baseTextFormat.FontStyle,
-                      autoFontSizeInc);
+                      fontSize);
 
                     res.TextAlignment = TextAlignment.Leading;
                     res.ParagraphAlignment = ParagraphAlignment.Center;
                     break;
                 }
-                autoFontSizeInc -= FONT_SIZE_STEP;
+                fontSize -= FONT_SIZE_STEP;
                 res.Dispose();
 
                 res = new TextFormat(
                     NinjaTrader.Core.Globals.DirectWriteFactory,
                     baseTextFormat.FontFamilyName,
                     baseTextFormat.FontWeight, baseTextFormat.FontStyle,
-                    autoFontSizeInc
+                    fontSize
                 ) {
                     TextAlignment = baseTextFormat.TextAlignment,
                     ParagraphAlignment = baseTextFormat.ParagraphAlignment

@@ -11,8 +11,8 @@ namespace IxreBex
         /// <summary>
         /// Passes the depth update and its book straight to the base class.
         /// </summary>
-        public PlatformOrderBookEventArgs(MarketDepthEventArgs _e, OrderBookBase orderBook)
-            : base(_e, orderBook)
+        public PlatformOrderBookEventArgs(MarketDepthEventArgs e, OrderBookBase orderBook)
+            : base(e, orderBook)
         {
         }
 

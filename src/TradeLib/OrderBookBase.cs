@@ -217,7 +217,7 @@ namespace TradeLib
             if (!minPrice.Equals(0) && currentPrice < minPrice)
                 currentPrice = minPrice;
 
-            long Sum = 0;
+            long sum = 0;
             for(;;)
             {
                 double price = currentPrice;
@@ -230,12 +230,12 @@ namespace TradeLib
                     break;
 				// Stops only after some volume was found and the walk has reached minPrice on an
 				// empty level, so leading empty levels above the book are skipped.
-				if (Sum != 0 && volume == 0 && currentPrice <= minPrice)
+				if (sum != 0 && volume == 0 && currentPrice <= minPrice)
 					break;
-                Sum += volume;
+                sum += volume;
                 // Levels before the first nonzero volume are not added; after that, empty levels
                 // are added with zero.
-                if (Sum != 0)
+                if (sum != 0)
                     volumes.Add(currentPrice, volume);
                 // Moves one tick down, from the top of the range towards minPrice.
                 currentPrice = GetLo(currentPrice);
@@ -275,25 +275,25 @@ namespace TradeLib
         /// <summary>
         /// Gets the higher price from another price depending on the specific market steps.
         /// </summary>
-        /// <param name="bestOffer">The another price to get a higher price from.</param>
+        /// <param name="price">The another price to get a higher price from.</param>
         /// <returns>A higher price from the given price.</returns>
-        public double GetHi(double bestOffer)
+        public double GetHi(double price)
         {
             // Rounds to the nearest tick before stepping, so with tick 0.25 the value 100.1 gives
             // 100.25. Zero stays zero.
-            return bestOffer.Equals(0) ? 0 : (Math.Round(bestOffer/Instrument.TickSize) + 1)*Instrument.TickSize;
+            return price.Equals(0) ? 0 : (Math.Round(price/Instrument.TickSize) + 1)*Instrument.TickSize;
         }
 
         /// <summary>
         /// Gets the lower price from another price depending on the specific market steps.
         /// </summary>
-        /// <param name="bestBid">The another price to get a lower price from.</param>
+        /// <param name="price">The another price to get a lower price from.</param>
         /// <returns>A lower price from the given price.</returns>
-        public double GetLo(double bestBid)
+        public double GetLo(double price)
         {
             // Same rounding one tick down, so with tick 0.25 the value 100.1 gives 99.75. Zero
             // stays zero.
-            return bestBid.Equals(0) ? 0 : (Math.Round(bestBid/Instrument.TickSize) - 1)*Instrument.TickSize;
+            return price.Equals(0) ? 0 : (Math.Round(price/Instrument.TickSize) - 1)*Instrument.TickSize;
         }
 
         /// <summary>
@@ -336,12 +336,12 @@ namespace TradeLib
         {
             // Price is the dictionary key; rows at the same price, as with several market makers,
             // add up.
-            Dictionary<double,long> Result = new Dictionary<double, long>();
-            for (int I = 0; I < _rows[(int) TradeSide.Sell].Count; ++I)
-                if (_rows[(int) TradeSide.Sell][I].Price > maxPrice)
-                    Result[_rows[(int)TradeSide.Sell][I].Price] =
-                        (Result.TryGetValue(_rows[(int)TradeSide.Sell][I].Price, out long volume) ? volume : 0) + _rows[(int)TradeSide.Sell][I].Volume;
-            return Result;
+            Dictionary<double,long> result = new Dictionary<double, long>();
+            for (int i = 0; i < _rows[(int) TradeSide.Sell].Count; ++i)
+                if (_rows[(int) TradeSide.Sell][i].Price > maxPrice)
+                    result[_rows[(int)TradeSide.Sell][i].Price] =
+                        (result.TryGetValue(_rows[(int)TradeSide.Sell][i].Price, out long volume) ? volume : 0) + _rows[(int)TradeSide.Sell][i].Volume;
+            return result;
         }
 
         /// <summary>
@@ -353,12 +353,12 @@ namespace TradeLib
         {
             // Price is the dictionary key; rows at the same price, as with several market makers,
             // add up.
-            Dictionary<double, long> Result = new Dictionary<double, long>();
-            for (int I = 0; I < _rows[(int)TradeSide.Buy].Count; ++I)
-                if (_rows[(int)TradeSide.Buy][I].Price < minPrice)
-                    Result[_rows[(int)TradeSide.Buy][I].Price] =
-                        (Result.TryGetValue(_rows[(int)TradeSide.Buy][I].Price, out long volume) ? volume : 0) + _rows[(int)TradeSide.Buy][I].Volume;
-            return Result;
+            Dictionary<double, long> result = new Dictionary<double, long>();
+            for (int i = 0; i < _rows[(int)TradeSide.Buy].Count; ++i)
+                if (_rows[(int)TradeSide.Buy][i].Price < minPrice)
+                    result[_rows[(int)TradeSide.Buy][i].Price] =
+                        (result.TryGetValue(_rows[(int)TradeSide.Buy][i].Price, out long volume) ? volume : 0) + _rows[(int)TradeSide.Buy][i].Volume;
+            return result;
         }
 
         #endregion
