@@ -192,7 +192,7 @@ namespace IxreBex
                 float y = chartScale.GetYByValue(row.Price) - rowHeight / 2;
                 float histogramWidth = Bounds.Width * WidthPerc / 100f * Math.Abs(row.Delta) / maxDelta;
                 target.FillRectangle(new RectangleF(Bounds.X, y, histogramWidth, rowHeight),
-                    row.Delta >= 0 ? (SharpDX.Direct2D1.Brush)Indicator.DeltaBarPositiveBrushDx : Indicator.DeltaBarNegativeBrushDx);
+                    row.Delta >= 0 ? Indicator.DeltaBarPositiveBrushDx : Indicator.DeltaBarNegativeBrushDx);
 
                 float x = deltaBars.Bounds.X + DeltaBars.TEXT_INTERNAL_MARGIN;
                 foreach (Column col in Indicator.Columns.Values.Where(c => c.Visible && c.TextFormat != null))

@@ -199,11 +199,11 @@ namespace IxreBex
                 bar.COTDelta = Indicator.COTDelta;
             }
             // Every trade is added, also several in the same time tick.
-            bar.AddVolume(side, e.Price, (long)e.Volume);
-            // Both cumulative calls also store the largest absolute running sum on this bar, which
+            bar.AddVolume(side, e.Price, e.Volume);
+            // Both cumulative calls store the largest absolute running sum on this bar, which
             // UpdateVolumeRowsScale reads to size its text.
-            var cumulativeDelta = CumulativeDelta(barIdx);
-            var cumulativeImbalanceDelta = CumulativeImbalanceDelta(barIdx);
+            CumulativeDelta(barIdx);
+            CumulativeImbalanceDelta(barIdx);
             var poc = bar.POC;
             var highPrice = bar.High;
             // -1 marks "not found yet" for the visible high, low and POC in the scan below.
@@ -339,8 +339,8 @@ namespace IxreBex
                     // rectangle, but only the column's own width moves X.
                     var xDiff = col.Width == 0 ? lastColumnWidth : col.Width;
                     lastColumnWidth = xDiff;
-                    Indicator.RenderTarget.DrawText(col.Name, col.TextFormat, new RectangleF((float)newLocation.X,
-                        (float)newLocation.Y, (float)xDiff, chartControl.CursorSizeY), textBrush,
+                    Indicator.RenderTarget.DrawText(col.Name, col.TextFormat, new RectangleF(newLocation.X,
+                        newLocation.Y, (float)xDiff, chartControl.CursorSizeY), textBrush,
                         reversed ? DrawTextOptions.None : DrawTextOptions.Clip);
                     if (!reversed)
                     {
@@ -362,7 +362,7 @@ namespace IxreBex
             {
                 TextAlignment = TextAlignment.Trailing
             };
-            /// Cumulative Delta for our headings
+            // Cumulative Delta for our headings
             TextFormatCumulativeDelta = new TextFormat(NinjaTrader.Core.Globals.DirectWriteFactory,
                     Indicator.Font.Family.ToString(),
                     Indicator.Font.Size);

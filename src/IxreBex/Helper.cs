@@ -40,8 +40,7 @@ namespace IxreBex {
             if (brush is System.Windows.Media.SolidColorBrush) {
                 var mediaColor = ((System.Windows.Media.SolidColorBrush)brush).Color;
                 // if the specified alpha is lowest use the minimum
-                var color = new Color(mediaColor.R, mediaColor.G, mediaColor.B, alpha >= MinAlpha ? alpha : MinAlpha);
-                return color;
+                return new Color(mediaColor.R, mediaColor.G, mediaColor.B, alpha >= MinAlpha ? alpha : MinAlpha);
             }
             throw new NotSupportedException($"{brush.GetType()} is not supported");
         }
@@ -58,8 +57,7 @@ namespace IxreBex {
                 var mediaColor = ((System.Windows.Media.SolidColorBrush)brush).Color;
                 // The alpha is copied as is, so a fully transparent media color stays fully
                 // transparent.
-                var color = new Color(mediaColor.R, mediaColor.G, mediaColor.B, mediaColor.A);
-                return color;
+                return new Color(mediaColor.R, mediaColor.G, mediaColor.B, mediaColor.A);
             }
             throw new NotSupportedException($"{brush.GetType()} is not supported");
         }
@@ -96,7 +94,7 @@ namespace IxreBex {
             // the bottom-right pixel corner.
             return new LinearGradientBrush(target, new LinearGradientBrushProperties() {
                 StartPoint = new Vector2(0, 0),
-                EndPoint = new Vector2((int)target.PixelSize.Width, (int)target.PixelSize.Height)
+                EndPoint = new Vector2(target.PixelSize.Width, target.PixelSize.Height)
             }, stops);
         }
 

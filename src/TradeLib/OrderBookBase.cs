@@ -251,9 +251,7 @@ namespace TradeLib
         public long GetSpreadVolume(TradeSide side)
         {
             double spread = GetSpread(side);
-            long spreadVolume = _rows[(int)side].Where(item => item.Price == spread).Sum(item => item.Volume);
-
-            return spreadVolume;
+            return _rows[(int)side].Where(item => item.Price == spread).Sum(item => item.Volume);
         }
 
         /// <summary>
@@ -309,7 +307,6 @@ namespace TradeLib
             double bestBuy = GetSpread(TradeSide.Buy);
             double bestSell = GetSpread(TradeSide.Sell);
 
-            double spreadBuy = bestBuy;
             // The sell bound is one tick above the best ask, so the best ask itself falls into the
             // volume comparison below.
             double spreadSell = GetHi(bestSell);
@@ -317,7 +314,7 @@ namespace TradeLib
             if (price >= spreadSell)
                 return TradeSide.Sell;
 
-            if (price < spreadBuy)
+            if (price < bestBuy)
                 return TradeSide.Buy;
 
             // A tie in volume, including both zero, returns Buy.
