@@ -232,15 +232,15 @@ namespace IxreBex
                 CumulativeDeltaImbalanceNegativeBrushDx, COTValuesPositiveBrushDx, COTValuesNegativeBrushDx })
                 if (brush != null)
                     brush.Dispose();
-            if (GradientStopSet1 != null)
-                GradientStopSet1.Dispose();
-            if (GradientStopSet2 != null)
-                GradientStopSet2.Dispose();
+            if (DeltaBarPositiveGradientStops != null)
+                DeltaBarPositiveGradientStops.Dispose();
+            if (DeltaBarNegativeGradientStops != null)
+                DeltaBarNegativeGradientStops.Dispose();
             DeltaBarPositiveBrushDx = DeltaBarNegativeBrushDx = null;
             DeltaImbalancePositiveBrushDx = DeltaImbalanceNegativeBrushDx = null;
             CumulativeDeltaImbalancePositiveBrushDx = CumulativeDeltaImbalanceNegativeBrushDx = null;
             COTValuesPositiveBrushDx = COTValuesNegativeBrushDx = null;
-            GradientStopSet1 = GradientStopSet2 = null;
+            DeltaBarPositiveGradientStops = DeltaBarNegativeGradientStops = null;
         }
 
         private void UpdateState()

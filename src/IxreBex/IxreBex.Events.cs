@@ -524,10 +524,10 @@ namespace IxreBex
             DisposeResources();
             if (RenderTarget == null)
                 return;
-            GradientStopSet1 = Helper.CreateGradientStopCollection(RenderTarget, DeltaBarPositiveStartBrush, DeltaBarPositiveEndBrush);
-            DeltaBarPositiveBrushDx = Helper.CreateLinearGradientBrush(RenderTarget, GradientStopSet1);
-            GradientStopSet2 = Helper.CreateGradientStopCollection(RenderTarget, DeltaBarNegativeStartBrush, DeltaBarNegativeEndBrush);
-            DeltaBarNegativeBrushDx = Helper.CreateLinearGradientBrush(RenderTarget, GradientStopSet2);
+            DeltaBarPositiveGradientStops = Helper.CreateGradientStopCollection(RenderTarget, DeltaBarPositiveStartBrush, DeltaBarPositiveEndBrush);
+            DeltaBarPositiveBrushDx = Helper.CreateLinearGradientBrush(RenderTarget, DeltaBarPositiveGradientStops);
+            DeltaBarNegativeGradientStops = Helper.CreateGradientStopCollection(RenderTarget, DeltaBarNegativeStartBrush, DeltaBarNegativeEndBrush);
+            DeltaBarNegativeBrushDx = Helper.CreateLinearGradientBrush(RenderTarget, DeltaBarNegativeGradientStops);
             DeltaImbalancePositiveBrushDx = DeltaImbalancePositiveBrush.ToDxBrush(RenderTarget);
             DeltaImbalanceNegativeBrushDx = DeltaImbalanceNegativeBrush.ToDxBrush(RenderTarget);
             CumulativeDeltaImbalancePositiveBrushDx = CumulativeDeltaImbalancePositiveBrush.ToDxBrush(RenderTarget);

@@ -132,8 +132,8 @@ namespace IxreBex
 		/// below is built from a stop collection, so a stop collection must not be disposed while a
 		/// brush made from it is still in use.
 		/// </summary>
-		private SharpDX.Direct2D1.GradientStopCollection GradientStopSet1;
-		private SharpDX.Direct2D1.GradientStopCollection GradientStopSet2;
+		private SharpDX.Direct2D1.GradientStopCollection DeltaBarPositiveGradientStops;
+		private SharpDX.Direct2D1.GradientStopCollection DeltaBarNegativeGradientStops;
 		private SharpDX.Direct2D1.GradientStopCollection GradientStopSet3;
 		private SharpDX.Direct2D1.GradientStopCollection GradientStopSet4;
 		private SharpDX.Direct2D1.GradientStopCollection GradientStopSet5;
