@@ -303,7 +303,7 @@ namespace IxreBex
             {
                 bar.Value.Draw(chartControl, chartScale, this);
             }
-            if (Indicator.ShowHeadings == true)
+            if (Indicator.ShowHeadings)
             {
                 // Draw our headings
                 Vector2 newLocation = new Vector2(bounds.X + TEXT_INTERNAL_MARGIN, bounds.Y + TEXT_INTERNAL_MARGIN);
