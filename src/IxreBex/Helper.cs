@@ -73,9 +73,8 @@ namespace IxreBex {
         public static SharpDX.Direct2D1.Brush GenBrushByValue(RenderTarget render, System.Windows.Media.Brush baseBrush, long maxValue, long value) {
             // The value sets the share of the base alpha: value 50, maxValue 200 and base alpha
             // 255 give (byte)63.75 = 63. If that falls below MinAlpha, GetDXColor takes MinAlpha
-            // instead. A maxValue of 0
-            // gives NaN or infinity before the byte cast, and the direct cast throws when the base
-            // brush is not a SolidColorBrush.
+            // instead. A maxValue of 0 gives NaN or infinity before the byte cast, and the direct
+            // cast throws when the base brush is not a SolidColorBrush.
             var alpha = (byte)(((double)value / maxValue) * ((System.Windows.Media.SolidColorBrush)baseBrush).Color.A);
             return new SolidColorBrush(render, GetDXColor(baseBrush, alpha));
         }
